@@ -28,7 +28,7 @@ namespace Melbetia.Core
         /// </summary>
         public static bool Log(string format, params object[] values)
         {
-            string path = Query.Directory(Assembly.GetExecutingAssembly(), "Log");
+            string path = Query.Directory(Assembly.GetExecutingAssembly(), "Log", true);
             try
             {
                 if (!SAM.Core.Create.Directory(path))

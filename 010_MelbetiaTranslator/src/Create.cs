@@ -18,7 +18,7 @@ namespace Melbetia.Translator
             if (encoding == null)
                 encoding = System.Text.Encoding.Default;
 
-            DelimitedFileTable delimitedFileTable = SAM.Core.Create.DelimitedFileTable(DelimitedFileType.CSV, path, 0, 0, encoding);
+            DelimitedFileTable delimitedFileTable = SAM.Core.Create.DelimitedFileTable(DelimitedFileType.Csv, path, 0, 0, encoding);
             if (delimitedFileTable == null)
                 return null;
 

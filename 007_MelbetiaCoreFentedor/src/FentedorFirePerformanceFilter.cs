@@ -7,7 +7,7 @@ namespace Melbetia.Core.Fentedor
     /// </summary>
     public class FentedorFirePerformanceFilter : MelbetiaNumberFilter<FentedorSystem>, IFentedorFilter
     {
-        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEqual;
+        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEquals;
 
         public FentedorFirePerformanceFilter(double? value)
             : base(value)

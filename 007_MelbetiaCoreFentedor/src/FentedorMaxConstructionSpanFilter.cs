@@ -8,7 +8,7 @@ namespace Melbetia.Core.Fentedor
     /// </summary>
     public class FentedorMaxConstructionSpanFilter : MelbetiaNumberParameterFilter<FentedorSystem>, IFentedorFilter
     {
-        public override NumberComparisonType NumberComparisonType => NumberComparisonType.LessOrEqual;
+        public override NumberComparisonType NumberComparisonType => NumberComparisonType.LessOrEquals;
 
         public override string ParameterName => FentedorSpecification.ParameterName.MaxConstructionSpan;
 

@@ -8,7 +8,7 @@ namespace Melbetia.Core.Fentedor
     /// </summary>
     public class FentedorMaxFireCurtainHeightFilter : MelbetiaNumberFilter<FentedorSystem>, IFentedorFilter
     {
-        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEqual;
+        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEquals;
 
         public FentedorMaxFireCurtainHeightFilter(double? value)
             : base(value)

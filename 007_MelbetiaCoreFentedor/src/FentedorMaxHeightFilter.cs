@@ -7,7 +7,7 @@ namespace Melbetia.Core.Fentedor
     /// </summary>
     public class FentedorMaxHeightFilter : MelbetiaNumberFilter<FentedorSystem>, IFentedorFilter
     {
-        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEqual;
+        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEquals;
 
         public FentedorMaxHeightFilter(double? value)
             : base(value)

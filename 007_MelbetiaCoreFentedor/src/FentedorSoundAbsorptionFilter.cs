@@ -8,7 +8,7 @@ namespace Melbetia.Core.Fentedor
     /// </summary>
     public class FentedorSoundAbsorptionFilter : MelbetiaNumberParameterFilter<FentedorSystem>, IFentedorFilter
     {
-        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEqual;
+        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEquals;
 
         public override string ParameterName => FentedorSpecification.ParameterName.SoundAbsorption;
 
@@ -39,7 +39,7 @@ namespace Melbetia.Core.Fentedor
                 return false;
             }
 
-            return SAM.Core.Query.Compare(Value.Value, value.Value, exactMatch ? NumberComparisonType.Equal : NumberComparisonType);
+            return SAM.Core.Query.Compare(Value.Value, value.Value, exactMatch ? NumberComparisonType.Equals : NumberComparisonType);
         }
     }
 }

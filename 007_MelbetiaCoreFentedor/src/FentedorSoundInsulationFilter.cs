@@ -7,7 +7,7 @@ namespace Melbetia.Core.Fentedor
     /// </summary>
     public class FentedorSoundInsulationFilter : MelbetiaNumberFilter<FentedorSystem>, IFentedorFilter
     {
-        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEqual;
+        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEquals;
 
         public FentedorSoundInsulationFilter(double? value)
             : base(value)

@@ -7,7 +7,7 @@ namespace Melbetia.Core.Fentedor
     /// </summary>
     public class FentedorThicknessFilter : MelbetiaNumberFilter<FentedorSystem>, IFentedorFilter
     {
-        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEqual;
+        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEquals;
 
         public FentedorThicknessFilter(double? value)
             : base(value)

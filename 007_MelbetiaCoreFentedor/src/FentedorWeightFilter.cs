@@ -7,7 +7,7 @@ namespace Melbetia.Core.Fentedor
     /// </summary>
     public class FentedorWeightFilter : MelbetiaNumberFilter<FentedorSystem>, IFentedorFilter
     {
-        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEqual;
+        public override NumberComparisonType NumberComparisonType => NumberComparisonType.GreaterOrEquals;
 
         public FentedorWeightFilter(double? value)
             : base(value)

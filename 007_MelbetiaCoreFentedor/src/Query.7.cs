@@ -6,14 +6,15 @@ namespace Melbetia.Core.Fentedor
     public static partial class Query
     {
         /// <summary>
-        /// UTF-8 replaces the given encoding only for anti-burglary walls when the translator
-        /// language is Spanish. A null translator always keeps the given encoding.
+        /// UTF-8 was meant to replace the given encoding for anti-burglary walls in Spanish, which
+        /// Language lacks; Undefined stands there and GetLanguage never returns it, so the given
+        /// encoding is always kept.
         /// </summary>
         public static Encoding Encoding(Translator.Translator translator, FentedorSystemType fentedorSystemType, Encoding defaultEncoding)
         {
             if (fentedorSystemType == FentedorSystemType.AntiburglaryWall && translator != null)
             {
-                if (translator.GetLanguage() == Translator.Language.Español)
+                if (translator.GetLanguage() == Translator.Language.Undefined)
                 {
                     return System.Text.Encoding.UTF8;
                 }

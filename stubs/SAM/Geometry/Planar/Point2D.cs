@@ -23,7 +23,7 @@ namespace SAM.Geometry.Planar
             return new Vector2D(this, point2D).Length;
         }
 
-        public bool AlmostEquals(Point2D point2D, double tolerance = Core.Tolerance.Micrometre)
+        internal bool AlmostEquals(Point2D point2D, double tolerance = Core.Tolerance.Micrometre)
         {
             return point2D != null && Distance(point2D) <= tolerance;
         }

@@ -43,7 +43,7 @@ namespace SAM.Geometry.Planar
         /// <summary>
         /// Shoelace area: positive for counter-clockwise points.
         /// </summary>
-        public double GetSignedArea()
+        internal double GetSignedArea()
         {
             double result = 0;
             for (int i = 0; i < point2Ds.Count; i++)

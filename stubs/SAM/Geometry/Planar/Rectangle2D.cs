@@ -8,7 +8,7 @@ namespace SAM.Geometry.Planar
     /// </summary>
     public class Rectangle2D : ISegmentable2D, IClosed2D
     {
-        public Rectangle2D(Point2D origin, double width, double height, Vector2D widthDirection, Vector2D heightDirection)
+        internal Rectangle2D(Point2D origin, double width, double height, Vector2D widthDirection, Vector2D heightDirection)
         {
             Origin = origin;
             Width = width;

@@ -30,7 +30,7 @@ namespace SAM.Geometry.Planar
             }
         }
 
-        public Vector2D Vector
+        internal Vector2D Vector
         {
             get
             {
@@ -68,7 +68,7 @@ namespace SAM.Geometry.Planar
         /// <summary>
         /// The point of the segment (ends included) nearest to point2D.
         /// </summary>
-        public Point2D Closest(Point2D point2D)
+        internal Point2D Closest(Point2D point2D)
         {
             Vector2D vector2D = Vector;
             double length = vector2D.DotProduct(vector2D);
@@ -79,7 +79,7 @@ namespace SAM.Geometry.Planar
             return start.GetMoved(vector2D * parameter);
         }
 
-        public double Distance(Point2D point2D)
+        internal double Distance(Point2D point2D)
         {
             return Closest(point2D).Distance(point2D);
         }

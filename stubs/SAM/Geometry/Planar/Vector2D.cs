@@ -43,7 +43,7 @@ namespace SAM.Geometry.Planar
             return new Vector2D(-X, -Y);
         }
 
-        public double DotProduct(Vector2D vector2D)
+        internal double DotProduct(Vector2D vector2D)
         {
             return X * vector2D.X + Y * vector2D.Y;
         }
@@ -51,7 +51,7 @@ namespace SAM.Geometry.Planar
         /// <summary>
         /// The z component of the 3D cross product; positive when vector2D turns counter-clockwise from this one.
         /// </summary>
-        public double CrossProduct(Vector2D vector2D)
+        internal double CrossProduct(Vector2D vector2D)
         {
             return X * vector2D.Y - Y * vector2D.X;
         }

@@ -9,7 +9,7 @@ namespace SAM.Geometry.Spatial
     /// </summary>
     public class BoundingBox3D : ISAMGeometry3D
     {
-        public BoundingBox3D(IEnumerable<Point3D> point3Ds)
+        internal BoundingBox3D(IEnumerable<Point3D> point3Ds)
         {
             List<Point3D> point3Ds_Temp = point3Ds.Where(x => x != null).ToList();
             Min = new Point3D(point3Ds_Temp.Min(x => x.X), point3Ds_Temp.Min(x => x.Y), point3Ds_Temp.Min(x => x.Z));

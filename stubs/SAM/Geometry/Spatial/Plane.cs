@@ -75,7 +75,7 @@ namespace SAM.Geometry.Spatial
         /// <summary>
         /// Distance of point3D from the plane, positive on the side the normal points to.
         /// </summary>
-        public double SignedDistance(Point3D point3D)
+        internal double SignedDistance(Point3D point3D)
         {
             return new Vector3D(origin, point3D).DotProduct(normal);
         }

@@ -1,4 +1,4 @@
-// Stand-in for SAM.Geometry.Spatial.Polygon3D and Polyline3D (SAM, which no registry serves).
+// Stand-in for SAM.Geometry.Spatial.Polygon3D (SAM, which no registry serves).
 using System.Collections.Generic;
 
 namespace SAM.Geometry.Spatial
@@ -43,33 +43,6 @@ namespace SAM.Geometry.Spatial
             }
 
             return new Plane(point3Ds[0], normal);
-        }
-    }
-
-    /// <summary>
-    /// Open chain of segments through its points in order.
-    /// </summary>
-    public class Polyline3D : ISegmentable3D, ICurve3D
-    {
-        private List<Point3D> point3Ds;
-
-        public Polyline3D(IEnumerable<Point3D> point3Ds)
-        {
-            this.point3Ds = new List<Point3D>(point3Ds);
-        }
-
-        public List<Point3D> GetPoints()
-        {
-            return new List<Point3D>(point3Ds);
-        }
-
-        public List<Segment3D> GetSegments()
-        {
-            List<Segment3D> result = new List<Segment3D>();
-            for (int i = 0; i < point3Ds.Count - 1; i++)
-                result.Add(new Segment3D(point3Ds[i], point3Ds[i + 1]));
-
-            return result;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace SAM.Geometry.Spatial
         private Plane plane;
         private Rectangle2D rectangle2D;
 
-        public Rectangle3D(Plane plane, Rectangle2D rectangle2D)
+        internal Rectangle3D(Plane plane, Rectangle2D rectangle2D)
         {
             this.plane = plane;
             this.rectangle2D = rectangle2D;

@@ -15,7 +15,7 @@ namespace SAM.Geometry.Spatial
         {
         }
 
-        public static Vector3D WorldX
+        internal static Vector3D WorldX
         {
             get
             {
@@ -61,12 +61,12 @@ namespace SAM.Geometry.Spatial
             return new Vector3D(-X, -Y, -Z);
         }
 
-        public double DotProduct(Vector3D vector3D)
+        internal double DotProduct(Vector3D vector3D)
         {
             return X * vector3D.X + Y * vector3D.Y + Z * vector3D.Z;
         }
 
-        public Vector3D CrossProduct(Vector3D vector3D)
+        internal Vector3D CrossProduct(Vector3D vector3D)
         {
             return new Vector3D(Y * vector3D.Z - Z * vector3D.Y, Z * vector3D.X - X * vector3D.Z, X * vector3D.Y - Y * vector3D.X);
         }

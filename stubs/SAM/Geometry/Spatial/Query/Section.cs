@@ -9,9 +9,9 @@ namespace SAM.Geometry.Spatial
     {
         /// <summary>
         /// Faces where the plane cuts the shell, in that plane: the cut segments of all faces are joined into closed
-        /// loops (ends within tolerance_Snap); a loop inside an odd number of others is a hole of the smallest loop
-        /// around it, kept as an internal edge when includeInternalEdges is true. Faces within tolerance_Angle of
-        /// parallel to the plane are not cut.
+        /// loops (ends within tolerance_Snap) and each loop becomes a face of its own, so the loops around holes come
+        /// back as faces too unless includeInternalEdges is false, which keeps only the loops inside an even number of
+        /// others. Faces within tolerance_Angle of parallel to the plane are not cut.
         /// </summary>
         public static List<Face3D> Section(this Shell shell, Plane plane, bool includeInternalEdges = true, double tolerance_Angle = 0.0349066, double tolerance_Distance = Core.Tolerance.Micrometre, double tolerance_Snap = 0.001)
         {
@@ -21,29 +21,10 @@ namespace SAM.Geometry.Spatial
             List<Segment2D> segment2Ds = shell.Face3Ds.SelectMany(x => IntersectionSegment2Ds(plane, x, tolerance_Angle, tolerance_Distance)).ToList();
 
             List<Polygon2D> polygon2Ds = Planar.Query.Loops(segment2Ds, tolerance_Snap).ConvertAll(x => new Polygon2D(x)).FindAll(x => x.GetArea() > tolerance_Distance * tolerance_Distance);
-            polygon2Ds.Sort((x, y) => y.GetArea().CompareTo(x.GetArea()));
+            if (!includeInternalEdges)
+                polygon2Ds = polygon2Ds.FindAll(x => polygon2Ds.Count(y => y != x && y.Inside(x.GetPoints()[0], tolerance_Distance)) % 2 == 0);
 
-            List<int> parents = new List<int>();
-            List<int> depths = new List<int>();
-            for (int i = 0; i < polygon2Ds.Count; i++)
-            {
-                Point2D point2D = polygon2Ds[i].GetPoints()[0];
-                List<int> indexes = Enumerable.Range(0, i).Where(x => polygon2Ds[x].Inside(point2D, tolerance_Distance)).ToList();
-                depths.Add(indexes.Count);
-                parents.Add(indexes.Count == 0 ? -1 : indexes.Last());
-            }
-
-            List<Face3D> result = new List<Face3D>();
-            for (int i = 0; i < polygon2Ds.Count; i++)
-            {
-                if (depths[i] % 2 != 0)
-                    continue;
-
-                List<Polygon2D> polygon2Ds_Internal = includeInternalEdges ? Enumerable.Range(0, polygon2Ds.Count).Where(x => parents[x] == i && depths[x] % 2 != 0).Select(x => polygon2Ds[x]).ToList() : null;
-                result.Add(new Face3D(new Plane(plane), polygon2Ds[i], polygon2Ds_Internal));
-            }
-
-            return result;
+            return polygon2Ds.ConvertAll(x => new Face3D(new Plane(plane), x, null));
         }
 
         /// <summary>

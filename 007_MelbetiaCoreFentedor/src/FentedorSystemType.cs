@@ -50,5 +50,14 @@ namespace Melbetia.Core.Fentedor
 
         [Description("Zabudowa poddaszy")]
         Attic,
+
+        [Description("Kraty okienne")]
+        WindowGrating,
+
+        [Description("Drzwi")]
+        Door,
+
+        [Description("Podłogi")]
+        Floor,
     }
 }

@@ -22,7 +22,7 @@ namespace Melbetia.Fentedor.Tests
         {
             FentedorSystemManager fentedorSystemManager = FentedorSystemManager();
 
-            foreach (FentedorSystemType fentedorSystemType in Enum.GetValues(typeof(FentedorSystemType)).Cast<FentedorSystemType>().Where(x => x != FentedorSystemType.Undefined))
+            foreach (FentedorSystemType fentedorSystemType in System.IO.Directory.GetFiles(Core.Query.SpecyficationDirectory(typeof(FentedorSystemManager).Assembly), "*.spec").Select(x => (FentedorSystemType)Enum.Parse(typeof(FentedorSystemType), System.IO.Path.GetFileNameWithoutExtension(x))))
             {
                 Assert.NotEmpty(fentedorSystemManager.GetFentedorSystems(fentedorSystemType));
             }

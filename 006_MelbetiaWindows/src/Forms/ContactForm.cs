@@ -17,6 +17,9 @@ namespace Melbetia.Windows.Forms
         public static string Email_To { get; set; } = "architect@contact.example";
         public static string Email_From { get; set; } = "plugin.sender@mail.example";
         public static string Passowrd { get; set; } = "YOUR_PASSWORD";
+        public static string Smtp_Host { get; set; } = "smtp.office365.com";
+        public static int Smtp_Port { get; set; } = 587;
+        public static bool Smtp_EnableSsl { get; set; } = true;
 
         private System.Windows.Forms.Label Label_Description;
         private System.Windows.Forms.Label Label_Email;
@@ -49,12 +52,12 @@ namespace Melbetia.Windows.Forms
 
             // With port 587 and EnableSsl, SmtpClient upgrades the connection through STARTTLS
             // before it sends the credentials.
-            SmtpClient smtp = new SmtpClient("smtp.office365.com")
+            SmtpClient smtp = new SmtpClient(Smtp_Host)
             {
-                Port = 587,
+                Port = Smtp_Port,
                 UseDefaultCredentials = false,
                 Credentials = new System.Net.NetworkCredential(Email_From, Passowrd),
-                EnableSsl = true
+                EnableSsl = Smtp_EnableSsl
             };
 
             string this_body = $"=== From ===\n{Email}\n===========\n\n" + Body;

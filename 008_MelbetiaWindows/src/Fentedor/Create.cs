@@ -1,3 +1,4 @@
+using Melbetia.Core;
 using Melbetia.Core.Fentedor;
 using Melbetia.Translator;
 using Melbetia.Windows.Controls;
@@ -24,9 +25,9 @@ namespace Melbetia.Windows.Fentedor
                 return null;
             }
 
-            // A Double dimensions type gets the section-based overload with no preset values, so
+            // A User dimensions type gets the section-based overload with no preset values, so
             // its control starts empty instead of using a grid.
-            if (fentedorDimensionsType == FentedorDimensionsType.Double)
+            if (fentedorDimensionsType == FentedorDimensionsType.User)
             {
                 return fentedorSystemManager.DimensionControl(fentedorSteelSupportType, fentedorDimensionsType, translator, null, null, null);
             }
@@ -239,7 +240,7 @@ namespace Melbetia.Windows.Fentedor
             // an empty system list leaves every combo empty.
             if (result != null && result.Count != 0)
             {
-                List<FentedorSystem> fentedorSystems = fentedorSystemManager?.GetFentedorSystems(FentedorSystemType.SteelConstructionCasings, null);
+                List<FentedorSystem> fentedorSystems = fentedorSystemManager?.GetFentedorSystems(FentedorSystemType.SteelConstructionCasing, null);
                 if (fentedorSystems != null && fentedorSystems.Count != 0)
                 {
                     Modify.AddItems(result, fentedorSystems, translator);
@@ -318,7 +319,7 @@ namespace Melbetia.Windows.Fentedor
             // controls stay empty.
             if (result != null && result.Count != 0)
             {
-                List<FentedorSystem> fentedorSystems = fentedorSystemManager?.GetFentedorSystems(FentedorSystemType.WoodenCasings, null);
+                List<FentedorSystem> fentedorSystems = fentedorSystemManager?.GetFentedorSystems(FentedorSystemType.WoodCasing, null);
                 if (fentedorSystems != null && fentedorSystems.Count != 0)
                 {
                     Modify.AddItems(result, fentedorSystems, translator);
@@ -812,8 +813,8 @@ namespace Melbetia.Windows.Fentedor
             FentedorSteelSupportTypeControl result = new FentedorSteelSupportTypeControl(Melbetia.Core.Fentedor.Query.FentedorSteelSupportTypes(fentedorDimensionsType), translator);
             Melbetia.Translator.Query.TranslateControl(translator, result);
 
-            // The Double layout has no grid beside it, so the control is made 50 pixels shorter.
-            if(fentedorDimensionsType == FentedorDimensionsType.Double)
+            // The User layout has no grid beside it, so the control is made 50 pixels shorter.
+            if(fentedorDimensionsType == FentedorDimensionsType.User)
             {
                 result.Height = result.Height - 50;
             }

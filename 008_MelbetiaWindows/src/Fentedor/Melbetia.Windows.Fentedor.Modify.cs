@@ -171,18 +171,18 @@ namespace Melbetia.Windows.Fentedor
                         // contribute only their own parameter values.
                         List<FentedorSystem> fentedorSystems_Floor = fentedorSystems.ToList().FindAll(x => x.FentedorSystemType == FentedorSystemType.WoodCasing);
 
-                        if(fentedorSystems_Floor.Find(x => x.FentedorWoodCasingType() == FentedorWoodCasingType.Single) != null)
+                        if(fentedorSystems_Floor.Find(x => x.FentedorWoodCasingType() == FentedorWoodCasingType.Column) != null)
                         {
-                            // A single wood casing makes both the Compressed and Free descriptions
+                            // A column casing makes both the None and NidaCD60 descriptions
                             // selectable, even when no system stores them.
-                            uniqueValues.Add(WoodCasingProtectionMountingMethod.Compressed.Description());
-                            uniqueValues.Add(WoodCasingProtectionMountingMethod.Free.Description());
+                            uniqueValues.Add(WoodCasingProtectionMountingMethod.None.Description());
+                            uniqueValues.Add(WoodCasingProtectionMountingMethod.NidaCD60.Description());
                         }
-                        if (fentedorSystems_Floor.Find(x => x.FentedorWoodCasingType() == FentedorWoodCasingType.Double) != null)
+                        if (fentedorSystems_Floor.Find(x => x.FentedorWoodCasingType() == FentedorWoodCasingType.Frame) != null)
                         {
-                            // A double wood casing adds Compressed. The set ignores it if the
-                            // single case already added it.
-                            uniqueValues.Add(WoodCasingProtectionMountingMethod.Compressed.Description());
+                            // A beam casing adds None. The set ignores it if the column case
+                            // already added it.
+                            uniqueValues.Add(WoodCasingProtectionMountingMethod.None.Description());
                         }
 
                         uniqueValues.Remove(string.Empty);
@@ -207,15 +207,15 @@ namespace Melbetia.Windows.Fentedor
                     HashSet<string> uniqueValues = fentedorSystems.UniqueValues(func, true);
                     if (uniqueValues != null && uniqueValues.Count != 0)
                     {
-                        // Same wood casing rule as for mounting method: single adds "4", double
+                        // Same wood casing rule as for mounting method: a column adds "4", a beam
                         // adds "3" and "4", and duplicates collapse in the set.
                         List<FentedorSystem> fentedorSystems_Floor = fentedorSystems.ToList().FindAll(x => x.FentedorSystemType == FentedorSystemType.WoodCasing);
 
-                        if(fentedorSystems_Floor.Find(x => x.FentedorWoodCasingType() == FentedorWoodCasingType.Single) != null)
+                        if(fentedorSystems_Floor.Find(x => x.FentedorWoodCasingType() == FentedorWoodCasingType.Column) != null)
                         {
                             uniqueValues.Add("4");
                         }
-                        if (fentedorSystems_Floor.Find(x => x.FentedorWoodCasingType() == FentedorWoodCasingType.Double) != null)
+                        if (fentedorSystems_Floor.Find(x => x.FentedorWoodCasingType() == FentedorWoodCasingType.Frame) != null)
                         {
                             uniqueValues.Add("3");
                             uniqueValues.Add("4");
@@ -509,11 +509,11 @@ namespace Melbetia.Windows.Fentedor
                     {
                         visible = true;
                     }
-                    else if (dataGridViewColumn.Name == FentedorSpecification.HeaderName.Weight && fentedorSystemTypes.Contains(FentedorSystemType.Wall))
+                    else if (dataGridViewColumn.Name == FentedorSpecification.HeaderName.Weight && fentedorSystemTypes.Contains(FentedorSystemType.PartitionWall))
                     {
                         visible = true;
                     }
-                    else if (dataGridViewColumn.Name == FentedorSpecification.HeaderName.Type && fentedorSystemTypes.Contains(FentedorSystemType.Wall))
+                    else if (dataGridViewColumn.Name == FentedorSpecification.HeaderName.Type && fentedorSystemTypes.Contains(FentedorSystemType.PartitionWall))
                     {
                         visible = true;
                     }

@@ -18,25 +18,25 @@ namespace Melbetia.Windows.Fentedor
     public static class Query
     {
         /// <summary>
-        /// Gives a steel profile's display name for the chosen language, with FirstLang as the
-        /// default. SecondLang always yields null, so callers must handle a null name.
+        /// Gives a steel profile's display name for the chosen language, with Polish as the
+        /// default. English always yields null, so callers must handle a null name.
         /// </summary>
-        public static string Description(this FentedorSteelSupportType fentedorSteelSupportType, FentedorDimensionsType fentedorDimensionsType = FentedorDimensionsType.FirstLang)
+        public static string Description(this FentedorSteelSupportType fentedorSteelSupportType, Language language = Language.Polish)
         {
-            switch(fentedorDimensionsType)
+            switch(language)
             {
-                case FentedorDimensionsType.SecondLang:
+                case Language.English:
                     return null;
-                case FentedorDimensionsType.FirstLang:
+                case Language.Polish:
                     return SAM.Core.Query.Description((Enum)fentedorSteelSupportType);
-                case FentedorDimensionsType.Russian:
-                    // For Russian only the IPN profile gets its own name. Every other profile
-                    // falls back to the FirstLang description.
-                    if (fentedorSteelSupportType == FentedorSteelSupportType.DwuteownikNormalnyIPN)
+                case Language.German:
+                    // For German only the IPN profile gets its own name. Every other profile
+                    // falls back to the Polish description.
+                    if (fentedorSteelSupportType == FentedorSteelSupportType.IPN)
                         return "Dwuteownik";
                     else
                         return SAM.Core.Query.Description((Enum)fentedorSteelSupportType);
-                // Any language value not listed above is treated like FirstLang.
+                // Any language value not listed above is treated like Polish.
                 default:
                     return SAM.Core.Query.Description((Enum)fentedorSteelSupportType);
             }
@@ -49,31 +49,31 @@ namespace Melbetia.Windows.Fentedor
         {
             switch(fentedorSystemType)
             {
-                case FentedorSystemType.OkladzinyScienneKotwione:
+                case FentedorSystemType.AnchoredWallCovering:
                     return Resources.ikonka_okladziny_scienne_kotwione;
-                case FentedorSystemType.ScianyAntywlamaniowe:
+                case FentedorSystemType.AntiburglaryWall:
                     return Resources.ikonka_scian_antywlamaniowe;
-                case FentedorSystemType.OkladzinaScienna:
+                case FentedorSystemType.DetachedWallCovering:
                     return Resources.ikonka_okladziny_scienne_wolnostojace;
-                case FentedorSystemType.KurtynaDomowa:
+                case FentedorSystemType.FireCurtain:
                     return Resources.ikonka_kurtyny_domowe;
-                case FentedorSystemType.SzkieletowyDzialowyTrzeciaGenreacja:
+                case FentedorSystemType.PartitionWall:
                     return Resources.ikonka_sciany_dzialowe;
-                case FentedorSystemType.ZabudowaDachuSkosnego:
+                case FentedorSystemType.PitchedRoofCasing:
                     return Resources.ikonka_zabudowa_dachow_skosnych;
-                case FentedorSystemType.SufitPodwieszany:
+                case FentedorSystemType.SuspendedCeiling:
                     return Resources.ikonka_sufity_podwieszane;
-                case FentedorSystemType.OkryciePrzegrodyStalowejPionowej:
+                case FentedorSystemType.SteelConstructionCasing:
                     return Resources.ikonka_obudowa_konstrukcji_stalowej;
-                case FentedorSystemType.OkryciePrzegrodyPionowej:
+                case FentedorSystemType.ShaftwallCasing:
                     return Resources.ikonka_obudowy_pionow;
-                case FentedorSystemType.ZabudowaPoddasza:
+                case FentedorSystemType.Attic:
                     return Resources.ikonka_zabudowa_poddaszy;
-                case FentedorSystemType.OkryciePrzegrodyDrewnianej:
+                case FentedorSystemType.WoodCasing:
                     return Resources.ikonka_obudowa_konstrukcji_drewnianej;
-                case FentedorSystemType.SufitSamonosny:
+                case FentedorSystemType.SelfsupportingCeiling:
                     return Resources.ikonka_sufity_samonosne;
-                case FentedorSystemType.OkryciePrzegrodyPionowejZeStalowymProfiliem:
+                case FentedorSystemType.ConstructionShaftwallCasing:
                     return Resources.ikonka_obudowy_pionow_z_konstrukcja;
                 default:
                     return null;
@@ -88,23 +88,23 @@ namespace Melbetia.Windows.Fentedor
         {
             switch(fentedorSteelSupportType)
             {
-                case FentedorSteelSupportType.ProfilZamknietyPionowy:
+                case FentedorSteelSupportType.Rectangle_Vertical:
                     return Resources.profil_zamkniety_pion;
-                case FentedorSteelSupportType.ProfilZamknietyPoziomy:
+                case FentedorSteelSupportType.Rectangle_Horizontal:
                     return Resources.profil_zamkniety_poziom;
-                case FentedorSteelSupportType.ProfilZamknietyKwadratowy:
+                case FentedorSteelSupportType.Square:
                     return Resources.profil_zamkniety_kwadratowy;
-                case FentedorSteelSupportType.ProfilZamknietyOkragly:
+                case FentedorSteelSupportType.Circle:
                     return Resources.profil_zamkniety_okragly;
-                case FentedorSteelSupportType.DwuteownikNormalnyIPN:
+                case FentedorSteelSupportType.IPN:
                     return Resources.dwuteownik_normalny_IPN;
-                case FentedorSteelSupportType.DwuteownikRownolegloSciennyIPE:
+                case FentedorSteelSupportType.IPE:
                     return Resources.dwuteownik_rownolegloscienny_IPE;
-                case FentedorSteelSupportType.DwuteownikSzerokostopowyHEA:
+                case FentedorSteelSupportType.HEA:
                     return Resources.dwuteownik_szerokostopowy_HEA;
-                case FentedorSteelSupportType.DwuteownikSzerokostopowyHEB:
+                case FentedorSteelSupportType.HEB:
                     return Resources.dwuteownik_szerokostopowy_HEB;
-                case FentedorSteelSupportType.DwuteownikSzerokostopowyHEM:
+                case FentedorSteelSupportType.HEM:
                     return Resources.dwuteownik_szerokostopowy_HEM;
                 default:
                     return null;
@@ -273,7 +273,7 @@ namespace Melbetia.Windows.Fentedor
             for (int i = 0; i < result.Count; i++)
             {
                 if (Melbetia.Core.Fentedor.Query.Type(result[i].Item1) == typeof(double))
-                    if (result[i].Item2 == null || (result[i].Item2.TryConvert(out double value) && value == 0))
+                    if (result[i].Item2 == null || (SAM.Core.Query.TryConvert(result[i].Item2, out double value) && value == 0))
                         result[i] = new Tuple<string, object>(result[i].Item1, "-");
             }
             return result;

@@ -13,12 +13,12 @@ namespace SAM.Core
             if (double.IsNaN(value) || tolerance <= 0)
                 return value;
 
-            return Math.Round(value / tolerance) * tolerance;
+            return System.Math.Round(value / tolerance) * tolerance;
         }
 
         public static bool AlmostEqual(this double value_1, double value_2, double tolerance = Tolerance.Micrometre)
         {
-            return Math.Abs(value_1 - value_2) <= tolerance;
+            return System.Math.Abs(value_1 - value_2) <= tolerance;
         }
     }
 }

@@ -487,11 +487,11 @@ namespace Melbetia.Revit
                 if (planarIntersectionResult == null || !planarIntersectionResult.Intersecting)
                     continue;
 
-                List<Segment2D> segment2Ds = planarIntersectionResult.GetGeometry2Ds<Segment2D>();
-                if (segment2Ds == null || segment2Ds.Count == 0)
+                List<Segment2D> segment2Ds_Face = planarIntersectionResult.GetGeometry2Ds<Segment2D>();
+                if (segment2Ds_Face == null || segment2Ds_Face.Count == 0)
                     continue;
 
-                segment2Ds_Intersection.AddRange(segment2Ds);
+                segment2Ds_Intersection.AddRange(segment2Ds_Face);
             }
 
             if (segment2Ds_Intersection == null || segment2Ds_Intersection.Count == 0)
@@ -774,11 +774,11 @@ namespace Melbetia.Revit
                 if (!(curve3D is ISegmentable3D))
                     return null;
 
-                List<Point3D> point3Ds = ((ISegmentable3D)curve3D).GetPoints();
-                if (point3Ds == null || point3Ds.Count < 2)
+                List<Point3D> point3Ds_Curve = ((ISegmentable3D)curve3D).GetPoints();
+                if (point3Ds_Curve == null || point3Ds_Curve.Count < 2)
                     return null;
 
-                line3D = new Line3D(point3Ds[0], new Vector3D(point3Ds.First(), point3Ds.Last()));
+                line3D = new Line3D(point3Ds_Curve[0], new Vector3D(point3Ds_Curve.First(), point3Ds_Curve.Last()));
             }
 
             shells = Melbetia.Revit.Convert.ToSAM_Geometries<Shell>(familyInstance, false);

@@ -31,7 +31,7 @@ namespace Melbetia.Core.Obnero
             {
                 string[] values = line?.Split('\t');
                 // Lines with fewer than five columns are skipped without error; the sixth column,
-                // the name, is optional.
+                // the language, is optional.
                 if (values == null || values.Length < 5)
                 {
                     continue;
@@ -60,13 +60,13 @@ namespace Melbetia.Core.Obnero
                     }
                 }
 
-                string relativePath = values[4].Trim();
+                string name = values[4].Trim();
 
-                string name = values.Length > 5 ? values[5].Trim() : null;
-                // A blank name is stored as null rather than as an empty string.
-                name = string.IsNullOrWhiteSpace(name) ? null : name;
+                string language = values.Length > 5 ? values[5].Trim() : null;
+                // A blank language is stored as null rather than as an empty string.
+                language = string.IsNullOrWhiteSpace(language) ? null : language;
 
-                obneroAccessoryManager.Add(relativePath, obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, obneroSmokeExtractionAndVentilationType, obneroOrientation, name);
+                obneroAccessoryManager.Add(name, obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, obneroSmokeExtractionAndVentilationType, obneroOrientation, language);
             }
 
             return obneroAccessoryManager;

@@ -164,10 +164,7 @@ namespace Melbetia.Core.Obnero
                 }
 
 
-                string path_Temp = name_Temp;                
-                string path_Result = null;
-
-                ObneroCasingSystem obneroCasingSystem_Temp = new ObneroCasingSystem(obneroProfileFamily, name_Temp, path_Temp, name_Result, path_Result, obneroSectionFactorList);
+                ObneroCasingSystem obneroCasingSystem_Temp = new ObneroCasingSystem(obneroProfileFamily, name_Temp, name_Temp, name_Result, null, obneroSectionFactorList);
                 result.Add(obneroCasingSystem_Temp);
             }
                 

@@ -109,7 +109,7 @@ namespace Melbetia.Core.Obnero
                     obneroFirePerformance = SAM.Core.Query.Enum<ObneroFirePerformance>($"R{name_System_FirePerformance}");
                 }
 
-                string path_Specification = delimitedFileTable[i, index_Comments]?.ToString();
+                string description = delimitedFileTable[i, index_Comments]?.ToString();
 
                 string name_System_SystemLookupNr = delimitedFileTable[i, index_SystemLookupNr]?.ToString();
                 string name_System_FamilyName = delimitedFileTable[i, index_FamilyName]?.ToString();
@@ -131,8 +131,9 @@ namespace Melbetia.Core.Obnero
                     }
                 }
 
-                // The lookup number serves as both the system's lookup value and its name.
-                ObneroCompartmentationSystem obneroCompartmentationSystem = new ObneroCompartmentationSystem(name_System_SystemLookupNr, name_System_SystemLookupNr, name_System_FamilyName, path_Specification, obneroCompartmentationType, obneroFirePerformance, name_System_SystemName, name_System_SystemCommercialName, name_System_SystemFamily, laggingRange_Min, laggingRange_Max);
+                // The lookup number serves as both the system's id and unique name; the family name
+                // is its name.
+                ObneroCompartmentationSystem obneroCompartmentationSystem = new ObneroCompartmentationSystem(name_System_SystemLookupNr, name_System_SystemLookupNr, name_System_FamilyName, description, obneroCompartmentationType, obneroFirePerformance, name_System_SystemName, name_System_SystemCommercialName, name_System_SystemFamily, laggingRange_Min, laggingRange_Max);
 
                 result.Add(obneroCompartmentationSystem);
             }

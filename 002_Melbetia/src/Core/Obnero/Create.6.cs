@@ -30,7 +30,7 @@ namespace Melbetia.Core.Obnero
             foreach(string line in lines)
             {
                 string[] values = line?.Split('\t');
-                // Lines with fewer than four columns are skipped; the fifth column, the name, is
+                // Lines with fewer than four columns are skipped; the fifth column, the language, is
                 // optional and stored as null when blank.
                 if(values == null || values.Length < 4)
                 {
@@ -38,14 +38,14 @@ namespace Melbetia.Core.Obnero
                 }
 
                 Alignment alignment = SAM.Core.Query.Enum<Alignment>(values[0].Trim());
-                string relativePath_BottomFlange = values[1].Trim();
-                string relativePath_Web = values[2].Trim();
-                string relativePath_TopFlange = values[3].Trim();
+                string name = values[1].Trim();
+                string familyName = values[2].Trim();
+                string fileName = values[3].Trim();
 
-                string name = values.Length > 4 ? values[4].Trim() : null;
-                name = string.IsNullOrWhiteSpace(name) ? null : name;
+                string language = values.Length > 4 ? values[4].Trim() : null;
+                language = string.IsNullOrWhiteSpace(language) ? null : language;
 
-                obneroDuctManager.Add(alignment, relativePath_BottomFlange, relativePath_Web, relativePath_TopFlange, name);
+                obneroDuctManager.Add(alignment, name, familyName, fileName, language);
 
             }
 

@@ -18,7 +18,7 @@ namespace Melbetia.Core.Obnero
                 return null;
             }
 
-            ObneroSpecification obneroSpecification = new ObneroSpecification(path, ObneroSystemType.FireStopping, headerIndex_RowIndex : 2);
+            ObneroSpecification obneroSpecification = new ObneroSpecification(path, ObneroSystemType.FireStopping, headerCount : 2);
 
             if(obneroSpecification == null)
             {

@@ -38,7 +38,7 @@ namespace Melbetia.Core.Obnero
 
             string name = System.IO.Path.GetFileNameWithoutExtension(path);
 
-            string @string = null;
+            string @string = name;
 
             List<ObneroProfileShape> obneroProfileShapeList = null;
 

@@ -94,10 +94,16 @@ namespace Melbetia.Core.Obnero
                 return IObneroFilters(obneroInstallations.ElementAt(0));
             }
 
-            // For two or more installations the loop adds nothing, so the result is an empty list.
+            // For two or more installations the filters of each are added, so a system must fit
+            // every installation.
             List<IObneroFilter> result = new List<IObneroFilter>();
             foreach (ObneroInstallation obneroInstallation in obneroInstallations)
             {
+                List<IObneroFilter> obneroFilters = IObneroFilters(obneroInstallation);
+                if (obneroFilters != null)
+                {
+                    result.AddRange(obneroFilters);
+                }
             }
 
             return result;

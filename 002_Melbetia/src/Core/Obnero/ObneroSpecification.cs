@@ -54,7 +54,7 @@ namespace Melbetia.Core.Obnero
         /// </summary>
         public override void Load(string path, int headerCount = 2)
         {
-            delimitedFileTable = SAM.Core.Create.DelimitedFileTable(SAM.Core.DelimitedFileType.TabDelimited, path, headerCount: headerCount, encoding: Encoding.UTF8);
+            delimitedFileTable = SAM.Core.Create.DelimitedFileTable(SAM.Core.DelimitedFileType.TabDelimited, path, 0, headerCount, Encoding.UTF8);
 
         }
 

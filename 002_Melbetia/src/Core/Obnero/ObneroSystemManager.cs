@@ -1,4 +1,3 @@
-using Melbetia.Windows;
 using SAM.Core;
 using System;
 using System.Collections.Concurrent;
@@ -384,7 +383,7 @@ namespace Melbetia.Core.Obnero
             // Query.Filter, including any compartmentation filter already used above.
             if (obneroFilters != null)
             {
-                result = Query.Filter<ObneroSystem>(result, obneroFilters);
+                result = Query.Filter<ObneroSystem>(result, obneroFilters, false);
             }
 
             // The filter runs on the base type first, then systems that are not T are dropped.

@@ -1,4 +1,3 @@
-using Melbetia.Core.Windows;
 using SAM.Core;
 using SAM.Geometry.Planar;
 using SAM.Geometry.Spatial;
@@ -352,27 +351,27 @@ namespace Melbetia.Core.Obnero
         public static CompartmentType CompartmentType(this ObneroSystemCompartmentationType obneroSystemCompartmentationType)
         {
             if (obneroSystemCompartmentationType == ObneroSystemCompartmentationType.Undefined)
-                return Core.Obnero.CompartmentType.Undefined;
+                return Core.CompartmentType.Undefined;
 
             switch (obneroSystemCompartmentationType)
             {
                 case ObneroSystemCompartmentationType.RigidFloor:
-                    return Core.Obnero.CompartmentType.Floor;
+                    return Core.CompartmentType.Floor;
                 case ObneroSystemCompartmentationType.RigidWall:
-                    return Core.Obnero.CompartmentType.Wall;
+                    return Core.CompartmentType.Wall;
                 case ObneroSystemCompartmentationType.FlexibleWall:
-                    return Core.Obnero.CompartmentType.Wall;
+                    return Core.CompartmentType.Wall;
                 case ObneroSystemCompartmentationType.ShaftWallObnero:
-                    return Core.Obnero.CompartmentType.Wall;
+                    return Core.CompartmentType.Wall;
                 case ObneroSystemCompartmentationType.SandwichPanelWall:
-                    return Core.Obnero.CompartmentType.Wall;
+                    return Core.CompartmentType.Wall;
                 case ObneroSystemCompartmentationType.SuspendedCeilingObnero:
-                    return Core.Obnero.CompartmentType.Ceiling;
+                    return Core.CompartmentType.Ceiling;
                 case ObneroSystemCompartmentationType.CLTFloor:
-                    return Core.Obnero.CompartmentType.Floor;
+                    return Core.CompartmentType.Floor;
             }
 
-            return Core.Obnero.CompartmentType.Undefined;
+            return Core.CompartmentType.Undefined;
         }
 
         /// <summary>
@@ -1066,7 +1065,7 @@ namespace Melbetia.Core.Obnero
                 throw new System.NotImplementedException();
             }
 
-            Rectangle2D rectangle2D = Create.Rectangle2D(new ISegmentable2D[] { externalSegmentable2D });
+            Rectangle2D rectangle2D = SAM.Geometry.Planar.Create.Rectangle2D(new ISegmentable2D[] { externalSegmentable2D });
             if (rectangle2D == null)
                 return Core.Obnero.ObneroProfileShape.Undefined;
 

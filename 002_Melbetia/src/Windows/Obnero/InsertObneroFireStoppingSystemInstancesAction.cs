@@ -1,5 +1,4 @@
 using Melbetia.Core.Obnero;
-using Melbetia.Windows.Common;
 using System.Collections.Generic;
 
 namespace Melbetia.Windows.Obnero

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Melbetia.Core.Obnero;
-using Melbetia.Windows.Common;
 
 namespace Melbetia.Windows.Obnero
 {

@@ -64,7 +64,7 @@ namespace Melbetia.Windows.Obnero
         {
             // The dialog closes with OK only on success. Any other result leaves it open so the
             // user can try again.
-            if (e.UserActionResult != UserActionResult.Succeeded)
+            if (e.UserActionResult != UserActionResult.Succedded)
                 return;
 
             DialogResult = DialogResult.OK;
@@ -89,7 +89,7 @@ namespace Melbetia.Windows.Obnero
         
         private void SelectSuspensionInstances_UserActionComplited(object sender, UserActionComplitedEventArgs e)
         {
-            if (e.UserActionResult != UserActionResult.Succeeded)
+            if (e.UserActionResult != UserActionResult.Succedded)
                 return;
 
             SelectSuspensionInstancesAction selectSuspensionInstancesAction = sender as SelectSuspensionInstancesAction;

@@ -87,7 +87,7 @@ namespace Melbetia.Windows.Obnero
             {
                 // NONE is never listed. Elsewhere it stands for "no type chosen", meaning no
                 // filter.
-                if (obneroCompartmentationType == ObneroCompartmentationType.NONE)
+                if (obneroCompartmentationType == ObneroCompartmentationType.Undefined)
                     continue;
 
                 string value = Melbetia.Translator.Query.TranslateEnum(Translator, obneroCompartmentationType);
@@ -107,11 +107,11 @@ namespace Melbetia.Windows.Obnero
 
             ComboBox_FireResitance.Items.Clear();
 
-            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.ObneroCompartmentationSystem);
+            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.Compartmentation);
             if (obneroCompartmentationSystems != null)
             {
                 ObneroCompartmentationType obneroCompartmentationType = GetObneroCompartmentationType();
-                if (obneroCompartmentationType != ObneroCompartmentationType.NONE)
+                if (obneroCompartmentationType != ObneroCompartmentationType.Undefined)
                     obneroCompartmentationSystems.RemoveAll(x => x.ObneroCompartmentationType != obneroCompartmentationType);
 
                 // Fire performances are turned into numbers, made unique and sorted ascending. NaN
@@ -154,10 +154,10 @@ namespace Melbetia.Windows.Obnero
             ObneroReinforcedComponent obneroReinforcedComponent = GetObneroReinforcedComponent();
             // Returns with the list cleared when the kind does not parse as a reinforced
             // component. This also skips the option preset below.
-            if (obneroReinforcedComponent == ObneroReinforcedComponent.NONE)
+            if (obneroReinforcedComponent == ObneroReinforcedComponent.Undefined)
                 return;
 
-            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.ObneroCompartmentationSystem);
+            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.Compartmentation);
             if (obneroCompartmentationSystems != null)
             {
                 // Only systems for the same reinforced component that carry a lagging thickness
@@ -217,15 +217,15 @@ namespace Melbetia.Windows.Obnero
 
             ComboBox_Kind.Items.Clear();
 
-            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.ObneroCompartmentationSystem);
+            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.Compartmentation);
             if (obneroCompartmentationSystems != null)
             {
                 ObneroCompartmentationType obneroCompartmentationType = GetObneroCompartmentationType();
-                if (obneroCompartmentationType != ObneroCompartmentationType.NONE)
+                if (obneroCompartmentationType != ObneroCompartmentationType.Undefined)
                     obneroCompartmentationSystems.RemoveAll(x => x.ObneroCompartmentationType != obneroCompartmentationType);
 
                 ObneroFirePerformance obneroFirePerformance = GetObneroFirePerformance();
-                if (obneroFirePerformance != ObneroFirePerformance.NONE)
+                if (obneroFirePerformance != ObneroFirePerformance.Undefined)
                     obneroCompartmentationSystems.RemoveAll(x => x.ObneroFirePerformance != obneroFirePerformance);
 
                 HashSet<string> types = new HashSet<string>();
@@ -258,15 +258,15 @@ namespace Melbetia.Windows.Obnero
 
             ComboBox_Option.Items.Clear();
 
-            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.ObneroCompartmentationSystem);
+            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.Compartmentation);
             if (obneroCompartmentationSystems != null)
             {
                 ObneroCompartmentationType obneroCompartmentationType = GetObneroCompartmentationType();
-                if (obneroCompartmentationType != ObneroCompartmentationType.NONE)
+                if (obneroCompartmentationType != ObneroCompartmentationType.Undefined)
                     obneroCompartmentationSystems.RemoveAll(x => x.ObneroCompartmentationType != obneroCompartmentationType);
 
                 ObneroFirePerformance obneroFirePerformance = GetObneroFirePerformance();
-                if (obneroFirePerformance != ObneroFirePerformance.NONE)
+                if (obneroFirePerformance != ObneroFirePerformance.Undefined)
                     obneroCompartmentationSystems.RemoveAll(x => x.ObneroFirePerformance != obneroFirePerformance);
 
                 string kind = GetKind();
@@ -322,11 +322,11 @@ namespace Melbetia.Windows.Obnero
         {
             string text = ComboBox_ObneroCompartmentationType.Text;
             if (string.IsNullOrWhiteSpace(text))
-                return ObneroCompartmentationType.NONE;
+                return ObneroCompartmentationType.Undefined;
 
             ObneroCompartmentationType result;
             if (!Melbetia.Translator.Query.TryGetEnum(Translator, text, out result))
-                return ObneroCompartmentationType.NONE;
+                return ObneroCompartmentationType.Undefined;
 
             return result;
         }
@@ -339,11 +339,11 @@ namespace Melbetia.Windows.Obnero
         {
             string text = ComboBox_Kind.Text;
             if (string.IsNullOrWhiteSpace(text))
-                return ObneroReinforcedComponent.NONE;
+                return ObneroReinforcedComponent.Undefined;
 
             ObneroReinforcedComponent result;
             if (!Melbetia.Translator.Query.TryGetEnum(Translator, text, out result))
-                return ObneroReinforcedComponent.NONE;
+                return ObneroReinforcedComponent.Undefined;
 
             return result;
         }
@@ -352,10 +352,10 @@ namespace Melbetia.Windows.Obnero
         {
             string text = ComboBox_FireResitance.Text;
             if (string.IsNullOrWhiteSpace(text))
-                return ObneroFirePerformance.NONE;
+                return ObneroFirePerformance.Undefined;
 
             ObneroFirePerformance obneroFirePerformance = SAM.Core.Query.Enum<ObneroFirePerformance>(text);
-            if(obneroFirePerformance == ObneroFirePerformance.NONE)
+            if(obneroFirePerformance == ObneroFirePerformance.Undefined)
             {
                 // Tries the text as it stands, then with an "R" prefix. For example, the listed
                 // value 60 is looked up as "60" and then as "R60". NONE comes back when neither
@@ -387,13 +387,13 @@ namespace Melbetia.Windows.Obnero
             Label_LaggingThickness.Visible = false;
             ComboBox_LaggingThickness.Visible = false;
             ObneroReinforcedComponent obneroReinforcedComponent = GetObneroReinforcedComponent();
-            if (obneroReinforcedComponent == ObneroReinforcedComponent.Column || obneroReinforcedComponent == ObneroReinforcedComponent.Beam)
+            if (obneroReinforcedComponent == ObneroReinforcedComponent.ReinforcedColumn || obneroReinforcedComponent == ObneroReinforcedComponent.ReinforcedBeam)
             {
                 ObneroButtonControl_SelectCasing.Visible = true;
                 ObneroButtonControl_SelectSurface.Visible = true;
             }
 
-            if (obneroReinforcedComponent != ObneroReinforcedComponent.NONE)
+            if (obneroReinforcedComponent != ObneroReinforcedComponent.Undefined)
             {
                 Label_LaggingThickness.Visible = true;
                 ComboBox_LaggingThickness.Visible = true;
@@ -498,7 +498,7 @@ namespace Melbetia.Windows.Obnero
             ObneroButtonControl_InsertEquipment.Visible = false;
 
             ObneroCompartmentationType obneroCompartmentationType = GetObneroCompartmentationType();
-            if (obneroCompartmentationType == ObneroCompartmentationType.NONE)
+            if (obneroCompartmentationType == ObneroCompartmentationType.Undefined)
                 return;
 
             // Equipment is listed for the chosen construction type only. With no type or no match,
@@ -536,12 +536,12 @@ namespace Melbetia.Windows.Obnero
         {
             string text = ComboBox_EquipmentFireResistance.Text;
             if (string.IsNullOrWhiteSpace(text))
-                return ObneroFirePerformance.NONE;
+                return ObneroFirePerformance.Undefined;
 
             // Same two-step parse as GetObneroFirePerformance, applied to the equipment
             // fire-resistance combo.
             ObneroFirePerformance obneroFirePerformance = SAM.Core.Query.Enum<ObneroFirePerformance>(text);
-            if (obneroFirePerformance == ObneroFirePerformance.NONE)
+            if (obneroFirePerformance == ObneroFirePerformance.Undefined)
             {
                 obneroFirePerformance = SAM.Core.Query.Enum<ObneroFirePerformance>(string.Format("R{0}", text));
             }
@@ -556,7 +556,7 @@ namespace Melbetia.Windows.Obnero
             ComboBox_EquipmentType.Items.Clear();
 
             ObneroCompartmentationType obneroCompartmentationType = GetObneroCompartmentationType();
-            if (obneroCompartmentationType == ObneroCompartmentationType.NONE)
+            if (obneroCompartmentationType == ObneroCompartmentationType.Undefined)
                 return;
 
             List<ObneroCompartmentationEquipment> obneroCompartmentationEquipments = Query.ObneroCompartmentationEquipments(Translator);
@@ -590,7 +590,7 @@ namespace Melbetia.Windows.Obnero
             ComboBox_EquipmentFireResistance.Items.Clear();
 
             ObneroCompartmentationType obneroCompartmentationType = GetObneroCompartmentationType();
-            if (obneroCompartmentationType == ObneroCompartmentationType.NONE)
+            if (obneroCompartmentationType == ObneroCompartmentationType.Undefined)
                 return;
 
             List<ObneroCompartmentationEquipment> obneroCompartmentationEquipments = Query.ObneroCompartmentationEquipments(Translator);
@@ -633,7 +633,7 @@ namespace Melbetia.Windows.Obnero
         public ObneroCompartmentationEquipment GetObneroCompartmentationEquipment()
         {
             ObneroCompartmentationType obneroCompartmentationType = GetObneroCompartmentationType();
-            if (obneroCompartmentationType == ObneroCompartmentationType.NONE)
+            if (obneroCompartmentationType == ObneroCompartmentationType.Undefined)
                 return null;
 
             List<ObneroCompartmentationEquipment> obneroCompartmentationEquipments = Query.ObneroCompartmentationEquipments(Translator);
@@ -693,15 +693,15 @@ namespace Melbetia.Windows.Obnero
         /// </summary>
         public List<ObneroCompartmentationSystem> GetObneroCompartmentationSystems()
         {
-            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.ObneroCompartmentationSystem);
+            List<ObneroCompartmentationSystem> obneroCompartmentationSystems = obneroSystemManager.GetObneroSystems<ObneroCompartmentationSystem>(ObneroSystemType.Compartmentation);
             if (obneroCompartmentationSystems != null)
             {
                 ObneroCompartmentationType obneroCompartmentationType = GetObneroCompartmentationType();
-                if (obneroCompartmentationType != ObneroCompartmentationType.NONE)
+                if (obneroCompartmentationType != ObneroCompartmentationType.Undefined)
                     obneroCompartmentationSystems.RemoveAll(x => x.ObneroCompartmentationType != obneroCompartmentationType);
 
                 ObneroFirePerformance obneroFirePerformance = GetObneroFirePerformance();
-                if (obneroFirePerformance != ObneroFirePerformance.NONE)
+                if (obneroFirePerformance != ObneroFirePerformance.Undefined)
                     obneroCompartmentationSystems.RemoveAll(x => x.ObneroFirePerformance != obneroFirePerformance);
 
                 string kind = GetKind();
@@ -713,7 +713,7 @@ namespace Melbetia.Windows.Obnero
                     obneroCompartmentationSystems.RemoveAll(x => x.Option != option);
 
                 ObneroReinforcedComponent obneroReinforcedComponent = GetObneroReinforcedComponent();
-                if(obneroReinforcedComponent != ObneroReinforcedComponent.NONE)
+                if(obneroReinforcedComponent != ObneroReinforcedComponent.Undefined)
                 {
                     string laggingThickness = GetLaggingThickness();
                     obneroCompartmentationSystems.RemoveAll(x => !x.IsValid(laggingThickness));
@@ -757,7 +757,7 @@ namespace Melbetia.Windows.Obnero
 
         private void InsertObneroCompartmentationInstancesAction_UserActionComplited(object sender, UserActionComplitedEventArgs e)
         {
-            if (e.UserActionResult == UserActionResult.Success)
+            if (e.UserActionResult == UserActionResult.Succedded)
             {
                 Melbetia.Translator.Query.Message(Translator, 2, "Pomyślnie wczytano rodziny");
             }
@@ -783,7 +783,7 @@ namespace Melbetia.Windows.Obnero
 
         private void InsertObneroCompartmentationEquipmentAction_UserActionComplited(object sender, UserActionComplitedEventArgs e)
         {
-            if (e.UserActionResult == UserActionResult.Success)
+            if (e.UserActionResult == UserActionResult.Succedded)
             {
                 Melbetia.Translator.Query.Message(Translator, 4, "Pomyślnie wczytano rodziny");
             }
@@ -821,11 +821,11 @@ namespace Melbetia.Windows.Obnero
                     obneroStructuralProtectionUsages.Add(obneroCasingInstance.ObneroStructuralProtectionUsage);
 
                     ObneroProfileShape obneroProfileShape = obneroCasingInstance.MelbetiaExtrusion.ObneroProfileShape();
-                    if (obneroProfileShape != ObneroProfileShape.NONE)
+                    if (obneroProfileShape != ObneroProfileShape.Undefined)
                         obneroProfileShapes.Add(obneroProfileShape);
 
                     ObneroProfileFamily obneroProfileFamily = Melbetia.Core.Obnero.Query.ObneroProfileFamily(obneroCasingInstance, obneroProfileShape);
-                    if(obneroProfileFamily != ObneroProfileFamily.NONE)
+                    if(obneroProfileFamily != ObneroProfileFamily.Undefined)
                         obneroProfileFamilies.Add(obneroProfileFamily);
 
                     ObneroCasingSystem obneroCasingSystem = obneroCasingInstance.ObneroCasingSystem(obneroSystemManager.ObneroCasingManager);
@@ -849,10 +849,10 @@ namespace Melbetia.Windows.Obnero
                     switch(obneroStructuralProtectionUsages.ElementAt(0))
                     {
                         case ObneroStructuralProtectionUsage.Column:
-                            ComboBox_ObneroCompartmentationType.Text = Melbetia.Translator.Query.TranslateEnum(Translator, ObneroCompartmentationType.VerticalSpace);
+                            ComboBox_ObneroCompartmentationType.Text = Melbetia.Translator.Query.TranslateEnum(Translator, ObneroCompartmentationType.Column);
                             break;
                         case ObneroStructuralProtectionUsage.Beam:
-                            ComboBox_ObneroCompartmentationType.Text = Melbetia.Translator.Query.TranslateEnum(Translator, ObneroCompartmentationType.HorizontalSpace);
+                            ComboBox_ObneroCompartmentationType.Text = Melbetia.Translator.Query.TranslateEnum(Translator, ObneroCompartmentationType.Beam);
                             break;
                     }
                 }

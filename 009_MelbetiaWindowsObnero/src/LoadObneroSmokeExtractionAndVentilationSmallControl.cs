@@ -50,7 +50,7 @@ namespace Melbetia.Windows.Obnero
             ObneroSmokeExtractionAndVentilationCategory = ObneroSmokeExtractionAndVentilationCategory.WentylPozarowy;
             ObneroSmokeExtractionAndVentilationProduct = ObneroSmokeExtractionAndVentilationProduct.PROMATECT100;
             ObneroDuctType = ObneroDuctType.Square;
-            ObneroOrientation = ObneroOrientation.Poziom;
+            ObneroOrientation = ObneroOrientation.Horizontal;
         }
 
         private void LoadObneroSmokeExtractionAndVentilationSmallControl_Load(object sender, EventArgs e)

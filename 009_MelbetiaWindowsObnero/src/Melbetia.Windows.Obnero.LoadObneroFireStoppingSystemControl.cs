@@ -94,7 +94,7 @@ namespace Melbetia.Windows.Obnero
 
                 // Before a compartment is known, classes are listed for Ceiling with no thickness
                 // limit. This is the same fallback that UpdateFireResistance uses.
-                List<int> fireResistances = Melbetia.Core.Obnero.Query.FireResistances(ObneroSystemCompartmentationType.Ceiling, double.MaxValue);
+                List<int> fireResistances = Melbetia.Core.Obnero.Query.FireResistances(ObneroSystemCompartmentationType.RigidFloor, double.MaxValue);
                 if (fireResistances != null && fireResistances.Count != 0)
                 {
                     ComboBox_FireResitance.Items.Add(string.Empty);
@@ -168,7 +168,7 @@ namespace Melbetia.Windows.Obnero
             {
                 // Also reached when the panel has no suggestion buttons at all, because that case
                 // returns null.
-                Melbetia.Translator.Query.Message(Translator, Core.Communication.MessageType.Information, "Wybierz przejścia do wstawienia");
+                Melbetia.Translator.Query.Message(Translator, 12, "Wybierz przejścia do wstawienia");
                 return;
             }
 
@@ -395,7 +395,7 @@ namespace Melbetia.Windows.Obnero
 
             List<IObneroFilter> obneroFilters = GetObneroFilters();
 
-            List<ObneroFireStoppingSystem> obneroFireStoppingSystems = obneroSystemManager.GetObneroSystems<ObneroFireStoppingSystem>(ObneroSystemType.FireStoppingSystem, obneroFilters);
+            List<ObneroFireStoppingSystem> obneroFireStoppingSystems = obneroSystemManager.GetObneroSystems<ObneroFireStoppingSystem>(ObneroSystemType.FireStopping, obneroFilters);
 
             // Keyed by name: the buttons come out sorted by name, and of two systems with the same
             // name only the last one is kept.
@@ -536,7 +536,7 @@ namespace Melbetia.Windows.Obnero
             ObneroSystemCompartmentationType obneroSystemCompartmentationType = GetObneroSystemCompartmentationType();
             if (obneroSystemCompartmentationType == ObneroSystemCompartmentationType.Undefined)
             {
-                obneroSystemCompartmentationType = ObneroSystemCompartmentationType.Ceiling;
+                obneroSystemCompartmentationType = ObneroSystemCompartmentationType.RigidFloor;
             }
 
             double width = double.MaxValue;

@@ -94,7 +94,7 @@ namespace Melbetia.Windows.Obnero
             {
                 // Translated before it is shown, so the contact form opens in the current
                 // language.
-                Query.TranslateControl(Translator, contactForm);
+                Melbetia.Translator.Query.TranslateControl(Translator, contactForm);
                 DialogResult dialogResult = contactForm.ShowDialog(this);
                 if(dialogResult == DialogResult.OK)
                 {

@@ -28,7 +28,7 @@ namespace Melbetia.Windows.Obnero
         /// </summary>
         private void InitializeComponent()
         {
-            System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(ObneroSmokeExtractionAndVentilationGroupControl));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ObneroSmokeExtractionAndVentilationGroupControl));
             this.SplitContainer_Main = new System.Windows.Forms.SplitContainer();
             this.SplitContainer_Left = new System.Windows.Forms.SplitContainer();
             this.Panel_Split = new System.Windows.Forms.Panel();
@@ -210,9 +210,9 @@ namespace Melbetia.Windows.Obnero
             this.ObneroSmokeExtractionAndVentilationGroupControl_Left.Location = new System.Drawing.Point(0, 0);
             this.ObneroSmokeExtractionAndVentilationGroupControl_Left.Name = "ObneroSmokeExtractionAndVentilationGroupControl_Left";
             this.ObneroSmokeExtractionAndVentilationGroupControl_Left.PerformanceDeclarationLink = null;
-            this.ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroDuctType = Melbetia.Core.Obnero.ObneroDuctType.Any;
-            this.ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroSmokeExtractionAndVentilationCategory = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationCategory.Any;
-            this.ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroSmokeExtractionAndVentilationProduct = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Any;
+            this.ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroDuctType = Melbetia.Core.Obnero.ObneroDuctType.Undefined;
+            this.ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroSmokeExtractionAndVentilationCategory = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationCategory.Undefined;
+            this.ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroSmokeExtractionAndVentilationProduct = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Undefined;
             this.ObneroSmokeExtractionAndVentilationGroupControl_Left.Size = new System.Drawing.Size(576, 572);
             this.ObneroSmokeExtractionAndVentilationGroupControl_Left.TabIndex = 0;
             this.ObneroSmokeExtractionAndVentilationGroupControl_Left.Tooltip_1 = "";
@@ -229,9 +229,9 @@ namespace Melbetia.Windows.Obnero
             this.ObneroSmokeExtractionAndVentilationGroupControl_Right.Location = new System.Drawing.Point(0, 0);
             this.ObneroSmokeExtractionAndVentilationGroupControl_Right.Name = "ObneroSmokeExtractionAndVentilationGroupControl_Right";
             this.ObneroSmokeExtractionAndVentilationGroupControl_Right.PerformanceDeclarationLink = null;
-            this.ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroDuctType = Melbetia.Core.Obnero.ObneroDuctType.Any;
-            this.ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroSmokeExtractionAndVentilationCategory = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationCategory.Any;
-            this.ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroSmokeExtractionAndVentilationProduct = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Any;
+            this.ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroDuctType = Melbetia.Core.Obnero.ObneroDuctType.Undefined;
+            this.ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroSmokeExtractionAndVentilationCategory = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationCategory.Undefined;
+            this.ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroSmokeExtractionAndVentilationProduct = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Undefined;
             this.ObneroSmokeExtractionAndVentilationGroupControl_Right.Size = new System.Drawing.Size(586, 626);
             this.ObneroSmokeExtractionAndVentilationGroupControl_Right.TabIndex = 1;
             this.ObneroSmokeExtractionAndVentilationGroupControl_Right.Tooltip_1 = "";

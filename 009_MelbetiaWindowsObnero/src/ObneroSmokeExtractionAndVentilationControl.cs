@@ -135,8 +135,8 @@ namespace Melbetia.Windows.Obnero
         {
             // In Polish each side's product is fixed and only the duct type varies. The German
             // path derives the left product from the selected entry instead.
-            ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroSmokeExtractionAndVentilationProduct = ObneroSmokeExtractionAndVentilationProduct.Promaduct_500;
-            ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroSmokeExtractionAndVentilationProduct = ObneroSmokeExtractionAndVentilationProduct.Promaduct_E600S;
+            ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroSmokeExtractionAndVentilationProduct = ObneroSmokeExtractionAndVentilationProduct.Promaduct500;
+            ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroSmokeExtractionAndVentilationProduct = ObneroSmokeExtractionAndVentilationProduct.PromaductE600S;
 
             string text = ComboBox_ObneroSmokeExtractionAndVentilationCategory.SelectedItem?.ToString();
             if (string.IsNullOrWhiteSpace(text))
@@ -144,7 +144,7 @@ namespace Melbetia.Windows.Obnero
                 // The combos are DropDownList, so assigning Text selects the matching item. The
                 // list was filled by the SetVisibility call made before LoadData. The smoke
                 // extraction system is the default when nothing is selected yet.
-                ComboBox_ObneroSmokeExtractionAndVentilationCategory.Text = Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.ObneroSmokeExtractionAndVentilationSystem);
+                ComboBox_ObneroSmokeExtractionAndVentilationCategory.Text = Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.SmokeExtraction);
             }
 
             ComboBox_ObneroDuctType_Left.Text = Translator.TranslateEnum(ObneroDuctType.NonFireRated, ObneroDuctType.NonFireRated.Description());
@@ -164,8 +164,8 @@ namespace Melbetia.Windows.Obnero
 
             text = ComboBox_ObneroSmokeExtractionAndVentilationCategory.SelectedItem?.ToString();
             ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Clear();
-            ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Add(Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.ObneroVentSystem));
-            ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Add(Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.ObneroSmokeExtractionAndVentilationSystem));
+            ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Add(Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.Ventilation));
+            ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Add(Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.SmokeExtraction));
             // The earlier choice is restored by its display text. If that text is not in the
             // rebuilt list, the combo stays without a selection.
             ComboBox_ObneroSmokeExtractionAndVentilationCategory.SelectedItem = text;
@@ -173,7 +173,7 @@ namespace Melbetia.Windows.Obnero
             ObneroSmokeExtractionAndVentilationCategory obneroSmokeExtractionAndVentilationCategory = default;
             // The displayed translated text is parsed back to the enum. The return value is
             // ignored, so on no match the category stays at default.
-            Melbetia.Translator.Query.TryGetEnum(Translator, ComboBox_ObneroSmokeExtractionAndVentilationCategory.Text, ref obneroSmokeExtractionAndVentilationCategory);
+            Melbetia.Translator.Query.TryGetEnum(Translator, ComboBox_ObneroSmokeExtractionAndVentilationCategory.Text, out obneroSmokeExtractionAndVentilationCategory);
 
             text = ComboBox_ObneroDuctType_Left.SelectedItem?.ToString();
             ComboBox_ObneroDuctType_Left.Items.Clear();
@@ -181,7 +181,7 @@ namespace Melbetia.Windows.Obnero
             ComboBox_ObneroDuctType_Left.Items.Add(Translator.TranslateEnum(ObneroDuctType.FireRated, ObneroDuctType.FireRated.Description()));
             // Type_I and Type_II are offered only for the vent system, so switching to another
             // category drops a Type selection when it is restored below.
-            if (obneroSmokeExtractionAndVentilationCategory == ObneroSmokeExtractionAndVentilationCategory.ObneroVentSystem)
+            if (obneroSmokeExtractionAndVentilationCategory == ObneroSmokeExtractionAndVentilationCategory.Ventilation)
             {
                 ComboBox_ObneroDuctType_Left.Items.Add(Translator.TranslateEnum(ObneroDuctType.Type_I, ObneroDuctType.Type_I.Description()));
                 ComboBox_ObneroDuctType_Left.Items.Add(Translator.TranslateEnum(ObneroDuctType.Type_II, ObneroDuctType.Type_II.Description()));
@@ -223,7 +223,7 @@ namespace Melbetia.Windows.Obnero
 
             // For the vent system only the left panel is used, so the right combo is emptied and
             // hidden along with its panel.
-            if (obneroSmokeExtractionAndVentilationCategory == ObneroSmokeExtractionAndVentilationCategory.ObneroVentSystem)
+            if (obneroSmokeExtractionAndVentilationCategory == ObneroSmokeExtractionAndVentilationCategory.Ventilation)
             {
                 ComboBox_ObneroDuctType_Right.Text = string.Empty;
                 ComboBox_ObneroDuctType_Right.Visible = false;
@@ -238,15 +238,15 @@ namespace Melbetia.Windows.Obnero
             ObneroSmokeExtractionAndVentilationGroupControl_Right.ObneroSmokeExtractionAndVentilationCategory = obneroSmokeExtractionAndVentilationCategory;
             ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroSmokeExtractionAndVentilationCategory = obneroSmokeExtractionAndVentilationCategory;
 
-            ObneroDuctType obneroDuctType = ObneroDuctType.Any;
+            ObneroDuctType obneroDuctType = ObneroDuctType.Undefined;
             // The text is first matched as a translation, then parsed directly as an enum name.
-            if (!Melbetia.Translator.Query.TryGetEnum(Translator, ComboBox_ObneroDuctType_Left.Text, ref obneroDuctType))
+            if (!Melbetia.Translator.Query.TryGetEnum(Translator, ComboBox_ObneroDuctType_Left.Text, out obneroDuctType))
             {
                 obneroDuctType = SAM.Core.Query.Enum<ObneroDuctType>(ComboBox_ObneroDuctType_Left.Text);
             }
             ObneroSmokeExtractionAndVentilationGroupControl_Left.ObneroDuctType = obneroDuctType;
 
-            if (!Melbetia.Translator.Query.TryGetEnum(Translator, ComboBox_ObneroDuctType_Right.Text, ref obneroDuctType))
+            if (!Melbetia.Translator.Query.TryGetEnum(Translator, ComboBox_ObneroDuctType_Right.Text, out obneroDuctType))
             {
                 obneroDuctType = SAM.Core.Query.Enum<ObneroDuctType>(ComboBox_ObneroDuctType_Right.Text);
             }
@@ -265,7 +265,7 @@ namespace Melbetia.Windows.Obnero
             string text = ComboBox_ObneroSmokeExtractionAndVentilationCategory.SelectedItem?.ToString();
             if (string.IsNullOrWhiteSpace(text))
             {
-                ComboBox_ObneroSmokeExtractionAndVentilationCategory.Text = Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.ObneroSmokeExtractionAndVentilationSystem);
+                ComboBox_ObneroSmokeExtractionAndVentilationCategory.Text = Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.SmokeExtraction);
             }
 
             // FRS_II is the only left entry for the default smoke extraction category.
@@ -287,25 +287,25 @@ namespace Melbetia.Windows.Obnero
 
             text = ComboBox_ObneroSmokeExtractionAndVentilationCategory.SelectedItem?.ToString();
             ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Clear();
-            ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Add(Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.ObneroVentSystem));
-            ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Add(Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.ObneroSmokeExtractionAndVentilationSystem));
+            ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Add(Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.Ventilation));
+            ComboBox_ObneroSmokeExtractionAndVentilationCategory.Items.Add(Translator.TranslateEnum(ObneroSmokeExtractionAndVentilationCategory.SmokeExtraction));
             ComboBox_ObneroSmokeExtractionAndVentilationCategory.SelectedItem = text;
 
             ObneroSmokeExtractionAndVentilationCategory obneroSmokeExtractionAndVentilationCategory = default;
-            Melbetia.Translator.Query.TryGetEnum(Translator, ComboBox_ObneroSmokeExtractionAndVentilationCategory.Text, ref obneroSmokeExtractionAndVentilationCategory);
+            Melbetia.Translator.Query.TryGetEnum(Translator, ComboBox_ObneroSmokeExtractionAndVentilationCategory.Text, out obneroSmokeExtractionAndVentilationCategory);
 
             text = ComboBox_ObneroDuctType_Left.SelectedItem?.ToString();
             ComboBox_ObneroDuctType_Left.Items.Clear();
 
             switch (obneroSmokeExtractionAndVentilationCategory)
             {
-                case ObneroSmokeExtractionAndVentilationCategory.ObneroVentSystem:
+                case ObneroSmokeExtractionAndVentilationCategory.Ventilation:
                     ComboBox_ObneroDuctType_Left.Items.Add(ObneroSmokeExtractionAndVentilationProduct.Promatwork_WES_ERS_M.DisplayName());
                     ComboBox_ObneroDuctType_Left.Items.Add(ObneroSmokeExtractionAndVentilationProduct.Promatwork_WES_FRS_O.DisplayName());
                     ComboBox_ObneroDuctType_Left.Items.Add(ObneroSmokeExtractionAndVentilationProduct.Promatwork_WES_ERS_O.DisplayName());
                     ComboBox_ObneroDuctType_Left.Items.Add(ObneroSmokeExtractionAndVentilationProduct.Promatwork_WES_EF_RS_O.DisplayName());
                     break;
-                case ObneroSmokeExtractionAndVentilationCategory.ObneroSmokeExtractionAndVentilationSystem:
+                case ObneroSmokeExtractionAndVentilationCategory.SmokeExtraction:
                     ComboBox_ObneroDuctType_Left.Items.Add(ObneroSmokeExtractionAndVentilationProduct.Promatwork_WES_FRS_II.DisplayName());
                     break;
             }
@@ -373,7 +373,7 @@ namespace Melbetia.Windows.Obnero
 
             // In German the rule is reversed, and the smoke extraction system uses only the left
             // panel.
-            if (obneroSmokeExtractionAndVentilationCategory == ObneroSmokeExtractionAndVentilationCategory.ObneroSmokeExtractionAndVentilationSystem)
+            if (obneroSmokeExtractionAndVentilationCategory == ObneroSmokeExtractionAndVentilationCategory.SmokeExtraction)
             {
                 ComboBox_ObneroDuctType_Right.Text = string.Empty;
                 ComboBox_ObneroDuctType_Right.Visible = false;

@@ -54,9 +54,9 @@ namespace Melbetia.Windows.Obnero
             // such as setting ObneroDuctType or the product, or clicking a switch.
             SetObneroSmokeExtractionAndVentilationProduct(obneroSmokeExtractionAndVentilationProduct);
 
-            LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.ObneroSmokeExtractionAndVentilationType = ObneroSmokeExtractionAndVentilationType.Type_1;
-            LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.ObneroSmokeExtractionAndVentilationType = ObneroSmokeExtractionAndVentilationType.Type_2;
-            LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.ObneroSmokeExtractionAndVentilationType = ObneroSmokeExtractionAndVentilationType.Type_3;
+            LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.ObneroSmokeExtractionAndVentilationType = ObneroSmokeExtractionAndVentilationType.Type1;
+            LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.ObneroSmokeExtractionAndVentilationType = ObneroSmokeExtractionAndVentilationType.Type2;
+            LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.ObneroSmokeExtractionAndVentilationType = ObneroSmokeExtractionAndVentilationType.Type3;
 
             LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.Image = Resources.Promaduct_500_Typ_1;
             LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.Image = Resources.Promaduct_500_Typ_2;
@@ -328,7 +328,7 @@ namespace Melbetia.Windows.Obnero
 
             // A null Translator compares unequal to PL, so with no translator the product is
             // treated as non-Polish and these hides apply.
-            if (Translator?.GetLanguage() != Language.PL)
+            if (Translator?.GetLanguage() != Language.Polish)
             {
                 switch (obneroSmokeExtractionAndVentilationProduct)
                 {
@@ -382,7 +382,7 @@ namespace Melbetia.Windows.Obnero
             // In Polish, tile visibility comes only from the accessory data. A tile shows only
             // when its family list is non-null and non-empty. Without an accessory manager, the
             // visibility left by the product setter and the Type 3 hide stands.
-            if (Translator?.GetLanguage() == Language.PL)
+            if (Translator?.GetLanguage() == Language.Polish)
             {
                 if (ObneroSystemManager?.ObneroAccessoryManager != null)
                 {
@@ -391,7 +391,7 @@ namespace Melbetia.Windows.Obnero
                     LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.Visible = false;
                     // The tooltip lists one family per line, so two names give "first\nsecond".
                     // When the list is empty the old tooltip is kept, but the tile is hidden.
-                    List<string> list_1 = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type_1, obneroOrientation, Translator?.Language, true);
+                    List<string> list_1 = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type1, obneroOrientation, Translator?.Language, true);
                     if (list_1 != null && list_1.Count > 0)
                     {
                         LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.Tooltip = string.Join("\n", list_1);
@@ -399,7 +399,7 @@ namespace Melbetia.Windows.Obnero
                     }
 
                     LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.Visible = false;
-                    List<string> list_2 = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type_2, obneroOrientation, Translator?.Language, true);
+                    List<string> list_2 = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type2, obneroOrientation, Translator?.Language, true);
                     if (list_2 != null && list_2.Count > 0)
                     {
                         LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.Tooltip = string.Join("\n", list_2);
@@ -407,7 +407,7 @@ namespace Melbetia.Windows.Obnero
                     }
 
                     LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.Visible = false;
-                    List<string> list_3 = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type_3, obneroOrientation, Translator?.Language, true);
+                    List<string> list_3 = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type3, obneroOrientation, Translator?.Language, true);
                     if (list_3 != null && list_3.Count > 0)
                     {
                         LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.Tooltip = string.Join("\n", list_3);
@@ -507,22 +507,22 @@ namespace Melbetia.Windows.Obnero
             // With a Polish translator and an accessory manager, the names come from the accessory
             // data and the product fallback below is skipped. Polish without a manager also falls
             // back to the product's own lists.
-            if (Translator?.GetLanguage() == Language.PL)
+            if (Translator?.GetLanguage() == Language.Polish)
             {
                 if (ObneroSystemManager?.ObneroAccessoryManager != null)
                 {
                     ObneroAccessoryManager obneroAccessoryManager = ObneroSystemManager.ObneroAccessoryManager;
 
-                    LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.FamilyNames = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type_1, obneroOrientation, Translator?.Language, true);
-                    LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.FamilyNames = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type_2, obneroOrientation, Translator?.Language, true);
-                    LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.FamilyNames = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type_3, obneroOrientation, Translator?.Language, true);
+                    LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.FamilyNames = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type1, obneroOrientation, Translator?.Language, true);
+                    LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.FamilyNames = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type2, obneroOrientation, Translator?.Language, true);
+                    LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.FamilyNames = obneroAccessoryManager.FamilyNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Type3, obneroOrientation, Translator?.Language, true);
 
                     return;
                 }
             }
 
             // The three out lists go to tiles 1, 2 and 3 in that order.
-            obneroSmokeExtractionAndVentilationProduct.FamilyNames(obneroOrientation, obneroDuctType, out List<string> list_1, out List<string> list_2, out List<string> list_3);
+            Query.FamilyNames(obneroSmokeExtractionAndVentilationProduct, obneroOrientation, obneroDuctType, out List<string> list_1, out List<string> list_2, out List<string> list_3);
 
             LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.FamilyNames = list_1;
             LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.FamilyNames = list_2;
@@ -656,7 +656,7 @@ namespace Melbetia.Windows.Obnero
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.ObneroOrientation = Melbetia.Core.Obnero.ObneroOrientation.Horizontal;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.ObneroSmokeExtractionAndVentilationCategory = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationCategory.Undefined;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.ObneroSmokeExtractionAndVentilationProduct = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Undefined;
-            this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.ObneroSmokeExtractionAndVentilationType = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationType.Type_3;
+            this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.ObneroSmokeExtractionAndVentilationType = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationType.Type3;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.Size = new System.Drawing.Size(195, 150);
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.TabIndex = 12;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type3.Tooltip = "";
@@ -674,7 +674,7 @@ namespace Melbetia.Windows.Obnero
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.ObneroOrientation = Melbetia.Core.Obnero.ObneroOrientation.Horizontal;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.ObneroSmokeExtractionAndVentilationCategory = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationCategory.Undefined;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.ObneroSmokeExtractionAndVentilationProduct = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Undefined;
-            this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.ObneroSmokeExtractionAndVentilationType = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationType.Type_2;
+            this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.ObneroSmokeExtractionAndVentilationType = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationType.Type2;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.Size = new System.Drawing.Size(195, 150);
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.TabIndex = 11;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type2.Tooltip = "";
@@ -692,7 +692,7 @@ namespace Melbetia.Windows.Obnero
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.ObneroOrientation = Melbetia.Core.Obnero.ObneroOrientation.Horizontal;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.ObneroSmokeExtractionAndVentilationCategory = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationCategory.Undefined;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.ObneroSmokeExtractionAndVentilationProduct = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Undefined;
-            this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.ObneroSmokeExtractionAndVentilationType = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationType.Type_1;
+            this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.ObneroSmokeExtractionAndVentilationType = Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationType.Type1;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.Size = new System.Drawing.Size(195, 150);
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.TabIndex = 10;
             this.LoadObneroSmokeExtractionAndVentilationSmallControl_Type1.Tooltip = "";

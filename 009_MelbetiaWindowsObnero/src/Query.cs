@@ -21,16 +21,16 @@ namespace Melbetia.Windows.Obnero
         {
             switch (obneroSmokeExtractionAndVentilationProduct)
             {
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40_02:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promaduct500:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromaductE600S:
                     return "https://docs.vendor.example/certificates/ventilation-duct-500-pl.pdf";
 
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts02:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts03:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts04:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts06:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts07:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_40:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_90:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_471_40:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_25:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectL500_472_50:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_477_40:
                     return "https://cdn.vendor.example/certificates/ibr-urkunde-ad40-de-at.pdf";
 
                 default:
@@ -48,17 +48,17 @@ namespace Melbetia.Windows.Obnero
         {
             switch (obneroSmokeExtractionAndVentilationProduct)
             {
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_25:
                     return "Vierseitige Kanal – 472.25";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts02:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_40:
                     return "Vierseitige Kanal – 472.40";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts03:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_90:
                     return "Dreiseitiger Kanal – 472.90";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts04:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_471_40:
                     return "Bekleidung von Stahlblechlüftungsleitungen – 471.40";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts06:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectL500_472_50:
                     return "Vierseitige Kanal – 472.50";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts07:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_477_40:
                     return "Vierseitige Kanal";
                 default:
                     return SAM.Core.Query.Description(obneroSmokeExtractionAndVentilationProduct);
@@ -71,7 +71,7 @@ namespace Melbetia.Windows.Obnero
         /// </summary>
         public static string FamilyName(this ObneroDuctManager obneroDuctManager, Translator.Translator translator,Alignment alignment, string name)
         {
-            if (obneroDuctManager == null || alignment == Alignment.Unknown || string.IsNullOrWhiteSpace(name))
+            if (obneroDuctManager == null || alignment == Alignment.Undefined || string.IsNullOrWhiteSpace(name))
             {
                 return null;
             }
@@ -89,7 +89,7 @@ namespace Melbetia.Windows.Obnero
         /// </summary>
         public static List<string> FamilyNames(this ObneroAccessoryManager obneroAccessoryManager, ObneroSmokeExtractionAndVentilationCategory obneroSmokeExtractionAndVentilationCategory, ObneroSmokeExtractionAndVentilationProduct obneroSmokeExtractionAndVentilationProduct, ObneroDuctType obneroDuctType, string language = null, bool exactMatch = false)
         {
-            return obneroAccessoryManager.GetNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Unknown, ObneroOrientation.Unknown, language, exactMatch);
+            return obneroAccessoryManager.GetNames(obneroSmokeExtractionAndVentilationCategory, obneroSmokeExtractionAndVentilationProduct, obneroDuctType, ObneroSmokeExtractionAndVentilationType.Undefined, ObneroOrientation.Undefined, language, exactMatch);
         }
 
         /// <summary>
@@ -124,13 +124,13 @@ namespace Melbetia.Windows.Obnero
             List<string> fireProtectionTypes = null;
             switch (obneroSmokeExtractionAndVentilationProduct)
             {
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40_02:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promaduct500:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromaductE600S:
                     // For AD40_02 on a ceiling no base name is assigned, so that pair returns
                     // null.
-                    if(obneroOrientation == ObneroOrientation.Ceiling)
+                    if(obneroOrientation == ObneroOrientation.Horizontal)
                     {
-                        if(obneroSmokeExtractionAndVentilationProduct != Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40_02)
+                        if(obneroSmokeExtractionAndVentilationProduct != Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromaductE600S)
                         {
                             familyName_Ceiling = "Obnero_PROMADUCT®500 Przejście jednostronne przez strop";
 
@@ -141,7 +141,7 @@ namespace Melbetia.Windows.Obnero
                     {
                         // This product gets only the first slot, so its result has no wall or
                         // wall-intersection entries.
-                        if(obneroSmokeExtractionAndVentilationProduct == Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40_02) //"PROMADUCT® E600S"
+                        if(obneroSmokeExtractionAndVentilationProduct == Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromaductE600S) //"PROMADUCT® E600S"
                         {
                             familyName_Ceiling = "Obnero_PROMADUCT®E600S Przejście przez ścianę";
                         }
@@ -159,27 +159,27 @@ namespace Melbetia.Windows.Obnero
                     // are set.
                     switch (obneroDuctType)
                     {
-                        case ObneroDuctType.Rectangular:
+                        case ObneroDuctType.SelfsupportingFourSided:
                             fireProtectionTypes = new List<string>() { "Wariant - Czterościenny" };
                             break;
-                        case ObneroDuctType.Triangular:
+                        case ObneroDuctType.SelfsupportingThreeSided:
                             fireProtectionTypes = new List<string>() { "Wariant - Trójścienny" };
                             break;
-                        case ObneroDuctType.Round:
+                        case ObneroDuctType.SelfsupportingTwoSided:
                             fireProtectionTypes = new List<string>() { "Wariant - Dwuścienny (lewy)", "Wariant - Dwuścienny (prawy)" };
                             break;
                     }
                     break;
 
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts07:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_477_40:
                     // Orientations other than Ceiling and Wall set no base name. The variant below
                     // is then never used, and the method returns null.
                     switch (obneroOrientation)
                     {
-                        case ObneroOrientation.Ceiling:
+                        case ObneroOrientation.Horizontal:
                             familyName_Ceiling = "Obnero_477_PROMATECT-Deckendurchführung_4 seitiger";
                             break;
-                        case ObneroOrientation.Wall:
+                        case ObneroOrientation.Vertical:
                             familyName_Ceiling = "Obnero_477.40_PROMATECT-Wanddurchführung_4 seitiger";
 
                             familyName_Wall = "Obnero_477_PROMATECT-Wandanschluss_Massivewand_4 seitiger";
@@ -191,19 +191,19 @@ namespace Melbetia.Windows.Obnero
                     fireProtectionTypes = new List<string>() { "4 seitiger Kanal" };
                     break;
 
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts02:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts03:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts06:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_25:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_40:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_90:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectL500_472_50:
 
                     // As above, only Ceiling and Wall set base names. Any other orientation
                     // returns null.
                     switch (obneroOrientation)
                     {
-                        case ObneroOrientation.Ceiling:
+                        case ObneroOrientation.Horizontal:
                             familyName_Ceiling = "Obnero_472_PROMATECT-Deckendurchführung_4 seitiger";
                             break;
-                        case ObneroOrientation.Wall:
+                        case ObneroOrientation.Vertical:
                             familyName_Ceiling = "Obnero_472_PROMATECT-Wanddurchführung_4 seitiger";
 
                             familyName_Wall = "Obnero_472_PROMATECT-Wanddurchführung_Trennwand_4 seitiger";
@@ -216,12 +216,12 @@ namespace Melbetia.Windows.Obnero
                     fireProtectionTypes = new List<string>() { "4 seitiger Kanal" };
                     break;
 
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts04:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_471_40:
                     // Only Ceiling sets base names here. Wall and every other orientation return
                     // null.
                     switch (obneroOrientation)
                     {
-                        case ObneroOrientation.Ceiling:
+                        case ObneroOrientation.Horizontal:
                             familyName_Ceiling = "Obnero_471_PROMATECT-Wanddurchführung_4 seitiger";
 
                             familyName_Wall = "Obnero_471_PROMATECT-Wanddurchführung_Trennwand_4 seitiger";
@@ -326,7 +326,7 @@ namespace Melbetia.Windows.Obnero
         {
             switch (obneroProfileShape)
             {
-                case ObneroProfileShape.CircularHollowSection:
+                case ObneroProfileShape.CircularHollow:
                     return Properties.Resources.circular_hollow_section;
 
                 case ObneroProfileShape.CShape:
@@ -338,10 +338,10 @@ namespace Melbetia.Windows.Obnero
                 case ObneroProfileShape.LShape:
                     return Properties.Resources.l_shape;
 
-                case ObneroProfileShape.RectangularHollowSection:
+                case ObneroProfileShape.RectangularHollow:
                     return Properties.Resources.rectangular_hollow_section;
 
-                case ObneroProfileShape.SquareHollowSection:
+                case ObneroProfileShape.SquareHollow:
                     return Properties.Resources.square_hollow_section;
 
                 default:
@@ -373,20 +373,20 @@ namespace Melbetia.Windows.Obnero
         {
             switch (obneroSmokeExtractionAndVentilationProduct)
             {
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_25:
                     return "https://www.vendor.example/de-at/brandschutz/produkte-konstruktionen/konstruktionen/lueftung/brandschutz-fuer-lueftungsleitungen/konstruktion-472-25-at/";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts02:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_40:
                     return "https://www.vendor.example/de-at/brandschutz/produkte-konstruktionen/konstruktionen/lueftung/brandschutz-fuer-lueftungsleitungen/konstruktion-472-40-at/";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts03:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_90:
                     return "https://www.vendor.example/de-at/brandschutz/produkte-konstruktionen/konstruktionen/lueftung/brandschutz-fuer-lueftungsleitungen/konstruktion-472-90-at/";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts04:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_471_40:
                     return "https://www.vendor.example/de-at/brandschutz/produkte-konstruktionen/konstruktionen/lueftung/brandschutz-fuer-lueftungsleitungen/konstruktion-471-40-at/";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts06:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectL500_472_50:
                     return "https://www.vendor.example/de-at/brandschutz/produkte-konstruktionen/konstruktionen/lueftung/brandschutz-fuer-lueftungsleitungen/konstruktion-472-50/";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts07:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_477_40:
                     return "https://www.vendor.example/de-at/brandschutz/produkte-konstruktionen/konstruktionen/lueftung/brandschutz-fuer-entrauchungsleitungen/konstruktion-477-40-at/";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40_02:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promaduct500:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromaductE600S:
                     return "https://www.vendor.example/pl-pl/budownictwo/wentylacja-oddymianie/";
                 default:
                     return null;
@@ -398,7 +398,7 @@ namespace Melbetia.Windows.Obnero
         /// </summary>
         public static string Name(this ObneroDuctManager obneroDuctManager, Translator.Translator translator, Alignment alignment, string name)
         {
-            if (obneroDuctManager==null || alignment == Alignment.Unknown || string.IsNullOrWhiteSpace(name))
+            if (obneroDuctManager==null || alignment == Alignment.Undefined || string.IsNullOrWhiteSpace(name))
             {
                 return null;
             }
@@ -417,16 +417,16 @@ namespace Melbetia.Windows.Obnero
         {
             switch (obneroSmokeExtractionAndVentilationProduct)
             {
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts03:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts04:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts02:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts07:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_90:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_471_40:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_25:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_40:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_477_40:
                     return "https://cdn.vendor.example/datasheets/ad-technisches-datenblatt.pdf";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.EntireLineOfProducts06:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectL500_472_50:
                     return "https://cdn.vendor.example/datasheets/l500-technisches-datenblatt.pdf";
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40:
-                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.AD40_02:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promaduct500:
+                case Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromaductE600S:
                     return "https://www.vendor.example/downloads/kdwu-42-e600s.pdf";
                 default:
                     return null;
@@ -446,11 +446,11 @@ namespace Melbetia.Windows.Obnero
             ObneroCompartmentationType[] obneroCompartmentationTypes = new ObneroCompartmentationType[] { ObneroCompartmentationType.Circle, ObneroCompartmentationType.Rectangle };
             foreach (ObneroCompartmentationType obneroCompartmentationType in obneroCompartmentationTypes)
             {
-                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.InspectionFlap", "Rewizyjna klapa Obnero® typ SP"), ObneroFirePerformance.EI90));
-                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.InspectionFlap", "Rewizyjna klapa Obnero® typ SP"), ObneroFirePerformance.EI120));
-                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.RevisionDoor", "Drzwi rewizyjne Obnero"), ObneroFirePerformance.EI90));
-                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.RevisionDoor", "Drzwi rewizyjne Obnero"), ObneroFirePerformance.EI120));
-                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.RevisionDoor", "Drzwi rewizyjne Obnero"), ObneroFirePerformance.EI60));
+                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.InspectionFlap", "Rewizyjna klapa Obnero® typ SP"), ObneroFirePerformance.R90));
+                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.InspectionFlap", "Rewizyjna klapa Obnero® typ SP"), ObneroFirePerformance.R120));
+                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.RevisionDoor", "Drzwi rewizyjne Obnero"), ObneroFirePerformance.R90));
+                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.RevisionDoor", "Drzwi rewizyjne Obnero"), ObneroFirePerformance.R120));
+                result.Add(new ObneroCompartmentationEquipment(obneroCompartmentationType, translator.TranslateOther("TypeName.RevisionDoor", "Drzwi rewizyjne Obnero"), ObneroFirePerformance.R60));
             }
 
             return result;
@@ -467,7 +467,7 @@ namespace Melbetia.Windows.Obnero
             ObneroSmokeExtractionAndVentilationProduct result = default;
             if (string.IsNullOrWhiteSpace(text))
             {
-                return Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Unknown;
+                return Melbetia.Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Undefined;
             }
 
             foreach (ObneroSmokeExtractionAndVentilationProduct obneroSmokeExtractionAndVentilationProduct in Enum.GetValues(typeof(ObneroSmokeExtractionAndVentilationProduct)))
@@ -497,7 +497,7 @@ namespace Melbetia.Windows.Obnero
         /// </summary>
         public static List<ObneroStructuralProtectionProduct> ObneroStructuralProtectionProducts(this ObneroFirePerformance obneroFirePerformance, Translator.Translator translator = null)
         {
-            if(obneroFirePerformance == ObneroFirePerformance.Unknown)
+            if(obneroFirePerformance == ObneroFirePerformance.Undefined)
             {
                 return null;
             }
@@ -513,7 +513,7 @@ namespace Melbetia.Windows.Obnero
             // A null translator leaves this without a value, which falls through to the default
             // lists.
             Language? language = translator?.GetLanguage();
-            if (language.HasValue && language.Value == Translator.Language.pl)
+            if (language.HasValue && language.Value == Translator.Language.Polish)
             {
                 if (firePerformance <= 30)
                 {

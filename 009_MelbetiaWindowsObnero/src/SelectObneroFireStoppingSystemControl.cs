@@ -399,7 +399,7 @@ namespace Melbetia.Windows.Obnero
                             // The shown text is turned back into the enum through the translator.
                             // Only a recognised, defined product type goes on to narrow the
                             // material list below.
-                            if (!Melbetia.Translator.Query.TryGetEnum(Translator, value_Current, ref obneroSystemPenetrationProductType))
+                            if (!Melbetia.Translator.Query.TryGetEnum(Translator, value_Current, out obneroSystemPenetrationProductType))
                                 obneroSystemPenetrationProductType = ObneroSystemPenetrationProductType.Undefined;
 
                             if (obneroSystemPenetrationProductType != ObneroSystemPenetrationProductType.Undefined)
@@ -458,7 +458,7 @@ namespace Melbetia.Windows.Obnero
                 if (dataGridViewComboBoxCell == null)
                     continue;
 
-                if (!Melbetia.Translator.Query.TryGetEnum(Translator, dataGridViewComboBoxCell.Value as string, ref obneroSystemCompartmentationType))
+                if (!Melbetia.Translator.Query.TryGetEnum(Translator, dataGridViewComboBoxCell.Value as string, out obneroSystemCompartmentationType))
                     obneroSystemCompartmentationType = ObneroSystemCompartmentationType.Undefined;
 
                 if (obneroSystemCompartmentationType == ObneroSystemCompartmentationType.Undefined)
@@ -786,7 +786,7 @@ namespace Melbetia.Windows.Obnero
                 return;
 
             ObneroSystemPenetrationProductType obneroSystemPenetrationProductType = ObneroSystemPenetrationProductType.Undefined;
-            if (!Melbetia.Translator.Query.TryGetEnum(Translator, dataGridViewComboBoxCell.Value as string, ref obneroSystemPenetrationProductType))
+            if (!Melbetia.Translator.Query.TryGetEnum(Translator, dataGridViewComboBoxCell.Value as string, out obneroSystemPenetrationProductType))
                 obneroSystemPenetrationProductType = ObneroSystemPenetrationProductType.Undefined;
 
             dataGridViewComboBoxCell = DataGridView_Installations.Rows[rowIndex].Cells[6] as DataGridViewComboBoxCell;
@@ -917,7 +917,7 @@ namespace Melbetia.Windows.Obnero
                 value = dataGridViewRow.Cells[3]?.Value?.ToString();
                 if (!string.IsNullOrWhiteSpace(value))
                 {
-                    if (!Melbetia.Translator.Query.TryGetEnum(Translator, value, ref obneroSystemPenetrationProductType))
+                    if (!Melbetia.Translator.Query.TryGetEnum(Translator, value, out obneroSystemPenetrationProductType))
                         obneroSystemPenetrationProductType = ObneroSystemPenetrationProductType.Undefined;
                 }
 

@@ -70,7 +70,7 @@ namespace Melbetia.Windows.Obnero
         private SplitDuctsAction GetSplitDuctsAction()
         {
             List<Core.Obnero.ObneroDuctInstance> obneroDuctInstances = GetObneroDuctInstances();
-            bool remove = Query.Enum<Core.YesNo>(ComboBox_Remove, Translator) == Core.YesNo.Yes;
+            bool remove = Melbetia.Windows.Query.Enum<Core.YesNo>(ComboBox_Remove, Translator) == Core.YesNo.Yes;
 
             return new SplitDuctsAction(obneroSystemManager.ObneroDuctManager, obneroDuctInstances, GetLength(), remove);
 
@@ -96,7 +96,7 @@ namespace Melbetia.Windows.Obnero
         private double GetLength()
         {
             double result;
-            bool success = TextBox_Length.Text.TryConvert(out result);
+            bool success = SAM.Core.Query.TryConvert(TextBox_Length.Text, out result);
             if (!success)
             {
                 return double.NaN;
@@ -110,7 +110,7 @@ namespace Melbetia.Windows.Obnero
         /// </summary>
         private void SplitDuctsAction_UserActionComplited(object sender, UserActionComplitedEventArgs e)
         {
-            if (e.UserActionResult != UserActionResult.Succesful)
+            if (e.UserActionResult != UserActionResult.Succedded)
             {
                 Melbetia.Translator.Query.Message(Translator, 19, "Nie udało się podzielić kanałów. Zmień kryteria podziału.");
                 return;
@@ -152,7 +152,7 @@ namespace Melbetia.Windows.Obnero
 
         private void SelectDucts_UserActionComplited(object sender, UserActionComplitedEventArgs e)
         {
-            if (e.UserActionResult != UserActionResult.Succesful)
+            if (e.UserActionResult != UserActionResult.Succedded)
             {
                 return;
             }

@@ -25,6 +25,10 @@ namespace Melbetia.Core.Obnero
         [Description("Słup")]
         Column,
         [Description("Belka")]
-        Beam
+        Beam,
+        [Description("Otwór okrągły")]
+        Circle,
+        [Description("Otwór prostokątny")]
+        Rectangle
     }
 }

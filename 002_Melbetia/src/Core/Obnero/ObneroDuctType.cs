@@ -21,6 +21,16 @@ namespace Melbetia.Core.Obnero
         [Description("Kanały dwustronne")]
         SelfsupportingTwoSided,
         [Description("Obudowa czterostronna kanału stalowego")]
-        SteelFourSided
+        SteelFourSided,
+        [Description("Kanały nieodporne ogniowo")]
+        NonFireRated,
+        [Description("Kanały odporne ogniowo")]
+        FireRated,
+        [Description("Typ I")]
+        Type_I,
+        [Description("Typ II")]
+        Type_II,
+        [Description("Kanały kwadratowe")]
+        Square
     }
 }

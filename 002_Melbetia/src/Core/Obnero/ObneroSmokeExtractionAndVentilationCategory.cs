@@ -24,6 +24,12 @@ namespace Melbetia.Core.Obnero
         /// Wentylacja.
         /// </summary>
         [Description("Wentylacja")]
-        Ventilation
+        Ventilation,
+
+        /// <summary>
+        /// Wentylacja pożarowa.
+        /// </summary>
+        [Description("Wentylacja pożarowa")]
+        WentylPozarowy
     }
 }

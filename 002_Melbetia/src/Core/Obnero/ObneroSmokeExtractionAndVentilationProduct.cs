@@ -35,5 +35,47 @@ namespace Melbetia.Core.Obnero
 
         [Description("PROMATECT®AD – 477.40")]
         PromatectAD_477_40,
+
+        [Description("PROMATECT®-100")]
+        PROMATECT100,
+
+        [Description("Promatwork WES FRS II")]
+        Promatwork_WES_FRS_II,
+
+        [Description("Promatwork WES FRS O")]
+        Promatwork_WES_FRS_O,
+
+        [Description("Promatwork WES ERS M")]
+        Promatwork_WES_ERS_M,
+
+        [Description("Promatwork WES ERS O")]
+        Promatwork_WES_ERS_O,
+
+        [Description("Promatwork WES EF RS O")]
+        Promatwork_WES_EF_RS_O,
+
+        [Description("Promatwork WES NRS")]
+        Promatwork_WES_NRS,
+
+        [Description("Deckendurchfuehrung 500 113")]
+        Deckendurchfuehrung_500_113,
+
+        [Description("Deckendurchfuehrung 500 PSR")]
+        Deckendurchfuehrung_500_PSR,
+
+        [Description("Deckendurchfuehrung 500 W")]
+        Deckendurchfuehrung_500_W,
+
+        [Description("Deckendurchfuehrung 500 WD")]
+        Deckendurchfuehrung_500_WD,
+
+        [Description("Deckendurchfuehrung 500 XD")]
+        Deckendurchfuehrung_500_XD,
+
+        [Description("Deckendurchfuehrung 500 XT")]
+        Deckendurchfuehrung_500_XT,
+
+        [Description("Wanddurchfuehrung 500 W")]
+        Wanddurchfuehrung_500_W,
     }
 }

@@ -32,5 +32,23 @@ namespace Melbetia.Core.Obnero
 
         [Description("PROMATECT® H")]
         Promatect_H,
+
+        [Description("CL300")]
+        CL300,
+
+        [Description("SD600")]
+        SD600,
+
+        [Description("C1060")]
+        C1060,
+
+        [Description("SL170")]
+        SL170,
+
+        [Description("SL300")]
+        SL300,
+
+        [Description("SL300ST")]
+        SL300ST,
     }
 }

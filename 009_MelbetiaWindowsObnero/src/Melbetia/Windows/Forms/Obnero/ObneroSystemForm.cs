@@ -53,7 +53,7 @@ namespace Melbetia.Windows.Forms.Obnero
             // A null Translator makes this false, so all four tiles stay. The removed tiles are
             // still in GetSelectablePictureControls, so a preset FIRE_STOPPING or COMPARTMENTATION
             // still selects its tile, and Shown still builds its panel.
-            if (Translator?.GetLanguage() == Language.SK)
+            if (Translator?.GetLanguage() == Language.German)
             {
                 FlowLayoutPanel_Main.Controls.Remove(SelectablePictureControl_FireStopping);
                 FlowLayoutPanel_Main.Controls.Remove(SelectablePictureControl_Compartmentation);
@@ -84,7 +84,7 @@ namespace Melbetia.Windows.Forms.Obnero
             {
                 SelectablePictureControl selectablePictureControl = GetSelectedSelectablePictureControl();
                 if (selectablePictureControl == null)
-                    return ObneroSystemType.UNDEFINED;
+                    return ObneroSystemType.Undefined;
 
                 return GetObneroSystemType(selectablePictureControl);
             }
@@ -123,13 +123,13 @@ namespace Melbetia.Windows.Forms.Obnero
         {
             switch (obneroSystemType)
             {
-                case ObneroSystemType.COMPARTMENTATION:
+                case ObneroSystemType.Compartmentation:
                     return SelectablePictureControl_Compartmentation;
-                case ObneroSystemType.FIRE_STOPPING:
+                case ObneroSystemType.FireStopping:
                     return SelectablePictureControl_FireStopping;
-                case ObneroSystemType.SMOKE_EXTRACTION_AND_VENTILATION:
+                case ObneroSystemType.SmokeExtractionAndVentilation:
                     return SelectablePictureControl_SmokeExtractionAndVentilation;
-                case ObneroSystemType.STRUCTURAL_PROTECTION:
+                case ObneroSystemType.StructuralProtection:
                     return SelectablePictureControl_StructuralProtection;
                 default:
                     return null;
@@ -144,7 +144,7 @@ namespace Melbetia.Windows.Forms.Obnero
         private ObneroSystemType GetObneroSystemType(SelectablePictureControl selectablePictureControl)
         {
             if (selectablePictureControl == null)
-                return ObneroSystemType.UNDEFINED;
+                return ObneroSystemType.Undefined;
 
             // This reverses GetSelectablePictureControl. Each tile maps to one case, so the first
             // match is the only one.
@@ -154,12 +154,12 @@ namespace Melbetia.Windows.Forms.Obnero
                     return obneroSystemType;
             }
 
-            return ObneroSystemType.UNDEFINED;
+            return ObneroSystemType.Undefined;
         }
 
         private void SelectablePictureControl_Boards_Click(object sender, EventArgs e)
         {
-            ObneroSystemType = ObneroSystemType.STRUCTURAL_PROTECTION_BOARDS;
+            ObneroSystemType = ObneroSystemType.Boards;
             AddSystems();
         }
 
@@ -185,7 +185,7 @@ namespace Melbetia.Windows.Forms.Obnero
 
         private void FireStopping()
         {
-            ObneroSystemType = ObneroSystemType.FIRE_STOPPING;
+            ObneroSystemType = ObneroSystemType.FireStopping;
 
             // Only one panel is shown at a time. The previous one is removed before the new one is
             // added.
@@ -199,7 +199,7 @@ namespace Melbetia.Windows.Forms.Obnero
             };
 
             obneroControl.Translator = Translator;
-            Query.TranslateControl(Translator, obneroControl);
+            Melbetia.Translator.Query.TranslateControl(Translator, obneroControl);
 
             // The panel's requests reach outside listeners only through this form's
             // UserActionRequested.
@@ -210,7 +210,7 @@ namespace Melbetia.Windows.Forms.Obnero
 
         private void StructuralProtection()
         {
-            ObneroSystemType = ObneroSystemType.STRUCTURAL_PROTECTION;
+            ObneroSystemType = ObneroSystemType.StructuralProtection;
 
             FlowLayoutPanel_Systems.Controls.Clear();
 
@@ -220,7 +220,7 @@ namespace Melbetia.Windows.Forms.Obnero
                 Size = new System.Drawing.Size(FlowLayoutPanel_Systems.Size.Width - 150, FlowLayoutPanel_Systems.Size.Height - 10),
             };
             obneroControl.Translator = Translator;
-            Query.TranslateControl(Translator, obneroControl);
+            Melbetia.Translator.Query.TranslateControl(Translator, obneroControl);
 
             obneroControl.UserActionRequested += ObneroControl_UserActionRequested;
 
@@ -229,7 +229,7 @@ namespace Melbetia.Windows.Forms.Obnero
 
         private void SmokeExtractionAndVentilation()
         {
-            ObneroSystemType = ObneroSystemType.SMOKE_EXTRACTION_AND_VENTILATION;
+            ObneroSystemType = ObneroSystemType.SmokeExtractionAndVentilation;
 
             FlowLayoutPanel_Systems.Controls.Clear();
 
@@ -238,7 +238,7 @@ namespace Melbetia.Windows.Forms.Obnero
                 Size = new System.Drawing.Size(FlowLayoutPanel_Systems.Size.Width - 10, FlowLayoutPanel_Systems.Size.Height - 10),
             };
             obneroControl.Translator = Translator;
-            Query.TranslateControl(Translator, obneroControl);
+            Melbetia.Translator.Query.TranslateControl(Translator, obneroControl);
 
             obneroControl.UserActionRequested += ObneroControl_UserActionRequested;
 
@@ -247,7 +247,7 @@ namespace Melbetia.Windows.Forms.Obnero
 
         private void Compartmentation()
         {
-            ObneroSystemType = ObneroSystemType.COMPARTMENTATION;
+            ObneroSystemType = ObneroSystemType.Compartmentation;
 
             FlowLayoutPanel_Systems.Controls.Clear();
 
@@ -256,7 +256,7 @@ namespace Melbetia.Windows.Forms.Obnero
                 Size = new System.Drawing.Size(FlowLayoutPanel_Systems.Size.Width - 10, FlowLayoutPanel_Systems.Size.Height - 10),
             };
             obneroControl.Translator = Translator;
-            Query.TranslateControl(Translator, obneroControl);
+            Melbetia.Translator.Query.TranslateControl(Translator, obneroControl);
 
             obneroControl.UserActionRequested += ObneroControl_UserActionRequested;
 
@@ -297,16 +297,16 @@ namespace Melbetia.Windows.Forms.Obnero
         {
             switch (ObneroSystemType)
             {
-                case ObneroSystemType.FIRE_STOPPING:
+                case ObneroSystemType.FireStopping:
                     FireStopping();
                     break;
-                case ObneroSystemType.SMOKE_EXTRACTION_AND_VENTILATION:
+                case ObneroSystemType.SmokeExtractionAndVentilation:
                     SmokeExtractionAndVentilation();
                     break;
-                case ObneroSystemType.STRUCTURAL_PROTECTION:
+                case ObneroSystemType.StructuralProtection:
                     StructuralProtection();
                     break;
-                case ObneroSystemType.COMPARTMENTATION:
+                case ObneroSystemType.Compartmentation:
                     Compartmentation();
                     break;
             }
@@ -317,7 +317,7 @@ namespace Melbetia.Windows.Forms.Obnero
             // The contact form is disposed when its modal dialog returns. Its result is not used.
             using (ContactForm contactForm = new ContactForm())
             {
-                Query.TranslateControl(Translator, contactForm);
+                Melbetia.Translator.Query.TranslateControl(Translator, contactForm);
                 if (contactForm.ShowDialog(this) == DialogResult.OK)
                 {
 

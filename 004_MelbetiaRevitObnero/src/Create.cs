@@ -115,7 +115,7 @@ namespace Melbetia.Revit.Obnero
             // The market filter is always added to the compartment's own filters. Every candidate
             // system is therefore limited to that market even when the compartment defines no
             // filters.
-            obneroFilters.Add(new ObneroMarketFilter(ObneroMarket.S3));
+            obneroFilters.Add(new ObneroMarketFilter(ObneroMarket.PL));
 
             // The full system list is fetched once. Each opening then narrows it with its own
             // filters, and the shared list is never changed.
@@ -200,10 +200,10 @@ namespace Melbetia.Revit.Obnero
                     {
                         foreach(Autodesk.Revit.DB.Solid solid_MEPCurve in solids_MEPCurve)
                         {
-                           // Subtracting the curve from the host solid leaves the host with a
-                           // hole. The faces of that result that lie on the reference plane give
-                           // the outline of the penetration.
-                           Autodesk.Revit.DB.Solid solid_Temp = BooleanOperationsUtils.ExecuteBooleanOperation(solid, solid_MEPCurve, BooleanOperationsType.Difference);
+                           // Intersecting the curve with the host solid leaves the part of the
+                           // curve inside the host. The faces of that result that lie on the
+                           // reference plane give the outline of the penetration.
+                           Autodesk.Revit.DB.Solid solid_Temp = BooleanOperationsUtils.ExecuteBooleanOperation(solid, solid_MEPCurve, BooleanOperationsType.Intersect);
                             if (solid_Temp != null)
                             {
                                 solids_Cut.Add(solid_Temp);
@@ -755,7 +755,7 @@ namespace Melbetia.Revit.Obnero
                     {
                         string reference = new Reference(familyInstance).ConvertToStableRepresentation(document);
 
-                        obneroQuantityItemCollection.Add(reference, typeof(ObneroCompartmentationEquipment).ToString(), family.Name, familyInstance.Name, 1, ObneroQuantityUnit.Item);
+                        obneroQuantityItemCollection.Add(reference, typeof(ObneroCompartmentationEquipment).ToString(), family.Name, familyInstance.Name, 1, ObneroQuantityUnit.Quantity);
                     }
                 }
             }
@@ -1021,7 +1021,7 @@ namespace Melbetia.Revit.Obnero
                         if (familyName.Contains(Translator.Query.TranslateText(translator, "podwieszenie", "podwieszenie").ToLower()))
                         {
                             string info = Translator.Query.TranslateText(translator, "podwieszenie", "podwieszenie");
-                            obneroQuantityItemCollection.Add(reference, "Duct Accessories", info, Translator.Query.TranslateText(translator, "Podwieszenie OBNERO", "Podwieszenie OBNERO"), 1, ObneroQuantityUnit.Item);
+                            obneroQuantityItemCollection.Add(reference, "Duct Accessories", info, Translator.Query.TranslateText(translator, "Podwieszenie OBNERO", "Podwieszenie OBNERO"), 1, ObneroQuantityUnit.Quantity);
                         }
                         else
                         {
@@ -1090,7 +1090,7 @@ namespace Melbetia.Revit.Obnero
                             // of by area.
                             if (double.IsNaN(volume))
                             {
-                                obneroQuantityItemCollection.Add(reference, "Duct Accessories", info, name, 1, ObneroQuantityUnit.Item);
+                                obneroQuantityItemCollection.Add(reference, "Duct Accessories", info, name, 1, ObneroQuantityUnit.Quantity);
                             }
                             else
                             {
@@ -1363,7 +1363,7 @@ namespace Melbetia.Revit.Obnero
                                     value = UnitUtils.ConvertFromInternalUnits(value, UnitTypeId.Liters);
                                     if (!double.IsNaN(value) && value > 0)
                                     {
-                                        obneroQuantityItemCollection.Add(reference, typeof(ObneroFireStoppingSystemInstance).ToString(), name, name, value, ObneroQuantityUnit.Kilogram);
+                                        obneroQuantityItemCollection.Add(reference, typeof(ObneroFireStoppingSystemInstance).ToString(), name, name, value, ObneroQuantityUnit.Liters);
                                     }
                                 }
 
@@ -1373,7 +1373,7 @@ namespace Melbetia.Revit.Obnero
                                     value = UnitUtils.ConvertFromInternalUnits(value, UnitTypeId.Meters);
                                     if (!double.IsNaN(value) && value > 0)
                                     {
-                                        obneroQuantityItemCollection.Add(reference, typeof(ObneroFireStoppingSystemInstance).ToString(), name, name, value, ObneroQuantityUnit.Meter);
+                                        obneroQuantityItemCollection.Add(reference, typeof(ObneroFireStoppingSystemInstance).ToString(), name, name, value, ObneroQuantityUnit.Meters);
                                     }
                                 }
 
@@ -1386,7 +1386,7 @@ namespace Melbetia.Revit.Obnero
                                         // The diameter is rounded to whole millimetres for the
                                         // item name, so 109.6 becomes Ø110.
                                         string diameter_Document = string.Format("Ø{0}", Math.Round(value).ToString());
-                                        obneroQuantityItemCollection.Add(reference, typeof(ObneroFireStoppingSystemInstance).ToString(), name, diameter_Document, 1, ObneroQuantityUnit.Item);
+                                        obneroQuantityItemCollection.Add(reference, typeof(ObneroFireStoppingSystemInstance).ToString(), name, diameter_Document, 1, ObneroQuantityUnit.Quantity);
                                     }
                                 }
                             }

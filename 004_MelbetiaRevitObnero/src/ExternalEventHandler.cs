@@ -190,7 +190,7 @@ namespace Melbetia.Revit.Obnero
 
             if (uIApplication == null)
             {
-                selectCompartmentAction.UserActionResult = UserActionResult.Exit;
+                selectCompartmentAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -212,7 +212,7 @@ namespace Melbetia.Revit.Obnero
                 }
                 catch
                 {
-                    selectCompartmentAction.UserActionResult = UserActionResult.Cancel;
+                    selectCompartmentAction.UserActionResult = UserActionResult.Cancelled;
                     return;
                 }
 
@@ -231,7 +231,7 @@ namespace Melbetia.Revit.Obnero
                 }
                 catch
                 {
-                    selectCompartmentAction.UserActionResult = UserActionResult.Cancel;
+                    selectCompartmentAction.UserActionResult = UserActionResult.Cancelled;
                     return;
                 }
 
@@ -250,7 +250,7 @@ namespace Melbetia.Revit.Obnero
                 }
                 catch
                 {
-                    selectCompartmentAction.UserActionResult = UserActionResult.Cancel;
+                    selectCompartmentAction.UserActionResult = UserActionResult.Cancelled;
                     return;
                 }
 
@@ -290,7 +290,7 @@ namespace Melbetia.Revit.Obnero
 
             if (obneroCompartments == null || obneroCompartments.Count == 0)
             {
-                selectCompartmentAction.UserActionResult = UserActionResult.Exit;
+                selectCompartmentAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -303,7 +303,7 @@ namespace Melbetia.Revit.Obnero
                 obneroCompartments.ForEach(x => selectCompartmentAction.Add(x));
             }
 
-            selectCompartmentAction.UserActionResult = UserActionResult.Success;
+            selectCompartmentAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void SelectObneroDilatationInstance(UIApplication uIApplication, SelectObneroDilatationInstanceAction selectObneroDilatationInstanceAction)
@@ -315,7 +315,7 @@ namespace Melbetia.Revit.Obnero
 
             if (uIApplication == null)
             {
-                selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Exit;
+                selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -336,7 +336,7 @@ namespace Melbetia.Revit.Obnero
                 }
                 catch
                 {
-                    selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Cancel;
+                    selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Cancelled;
                     return;
                 }
 
@@ -375,7 +375,7 @@ namespace Melbetia.Revit.Obnero
                 // A dilatation needs exactly two partitions. Any other count shows a message and
                 // returns Exit.
                 Melbetia.Translator.Query.Message(Translator, 25, "Wybrano złą ilość przegród.");
-                selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Exit;
+                selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -385,7 +385,7 @@ namespace Melbetia.Revit.Obnero
             ObneroDilatationInstance obneroDilatationInstance = new ObneroDilatationInstance(obneroCompartments[0], obneroCompartments[1], thickness_Temp);
             selectObneroDilatationInstanceAction.ObneroDilatationInstance = obneroDilatationInstance;
 
-            selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Success;
+            selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void SelectInstallation(UIApplication uIApplication, SelectInstallationAction selectInstallationAction)
@@ -397,7 +397,7 @@ namespace Melbetia.Revit.Obnero
 
             if (uIApplication == null)
             {
-                selectInstallationAction.UserActionResult = UserActionResult.Exit;
+                selectInstallationAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -414,7 +414,7 @@ namespace Melbetia.Revit.Obnero
                 }
                 catch
                 {
-                    selectInstallationAction.UserActionResult = UserActionResult.Cancel;
+                    selectInstallationAction.UserActionResult = UserActionResult.Cancelled;
                     return;
                 }
 
@@ -525,42 +525,42 @@ namespace Melbetia.Revit.Obnero
                 }
             }
 
-            selectInstallationAction.UserActionResult = UserActionResult.Success;
+            selectInstallationAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void CreateObneroFireStoppingSystemInstances(UIApplication uIApplication, CreateObneroFireStoppingSystemInstancesAction createObneroFireStoppingSystemInstancesAction)
         {
             if (uIApplication == null || createObneroFireStoppingSystemInstancesAction == null)
             {
-                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             ObneroSystemManager obneroSystemManager = createObneroFireStoppingSystemInstancesAction.ObneroSystemManager;
             if (obneroSystemManager == null)
             {
-                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             Document document = uIApplication.ActiveUIDocument?.Document;
             if (document == null)
             {
-                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             List<ObneroCompartment> obneroCompartments = createObneroFireStoppingSystemInstancesAction.ObneroCompartments;
             if (obneroCompartments == null || obneroCompartments.Count == 0)
             {
-                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             List<ObneroInstallation> obneroInstallations = createObneroFireStoppingSystemInstancesAction.ObneroInstallations;
             if (obneroInstallations == null || obneroInstallations.Count == 0)
             {
-                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -575,7 +575,7 @@ namespace Melbetia.Revit.Obnero
                 }
             }
 
-            createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Success;
+            createObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Succedded;
 
         }
 
@@ -583,14 +583,14 @@ namespace Melbetia.Revit.Obnero
         {
             if (uIApplication == null || insertObneroFireStoppingSystemInstancesAction == null)
             {
-                insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             List<ObneroFireStoppingSystemInstance> obneroFireStoppingSystemInstances = insertObneroFireStoppingSystemInstancesAction.ObneroFireStoppingSystemInstances;
             if (obneroFireStoppingSystemInstances == null || obneroFireStoppingSystemInstances.Count == 0)
             {
-                insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -599,13 +599,13 @@ namespace Melbetia.Revit.Obnero
             obneroFireStoppingSystemInstances.RemoveAll(x => x.ObneroFireStoppingSystemIndex == -1);
             if (obneroFireStoppingSystemInstances.Count == 0)
             {
-                insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
             Document document = uIApplication.ActiveUIDocument?.Document;
             if (document == null)
             {
-                insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Exit;
+                insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -771,28 +771,28 @@ namespace Melbetia.Revit.Obnero
                 transaction.Commit();
             }
 
-            insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Success;
+            insertObneroFireStoppingSystemInstancesAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void InsertObneroStructuralProtectionInstances(UIApplication uIApplication, InsertObneroStructuralProtectionInstancesAction insertObneroStructuralProtectionInstancesAction)
         {
             if(uIApplication == null || insertObneroStructuralProtectionInstancesAction == null)
             {
-                insertObneroStructuralProtectionInstancesAction.UserActionResult = UserActionResult.Exit;
+                insertObneroStructuralProtectionInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             Document document = uIApplication.ActiveUIDocument?.Document;
             if(document == null)
             {
-                insertObneroStructuralProtectionInstancesAction.UserActionResult = UserActionResult.Exit;
+                insertObneroStructuralProtectionInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             List<ObneroStructuralProtectionInstance> obneroStructuralProtectionInstances = insertObneroStructuralProtectionInstancesAction.ObneroStructuralProtectionInstances;
             if (obneroStructuralProtectionInstances == null || obneroStructuralProtectionInstances.Count == 0)
             {
-                insertObneroStructuralProtectionInstancesAction.UserActionResult = UserActionResult.Cancel;
+                insertObneroStructuralProtectionInstancesAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
@@ -825,13 +825,13 @@ namespace Melbetia.Revit.Obnero
                 // system could not be inserted.
                 if(familyInstances == null || familyInstances.Count == 0)
                 {
-                    userActionResult_Temp = UserActionResult.Exit;
+                    userActionResult_Temp = UserActionResult.Failed;
                     Melbetia.Translator.Query.Message(Translator, 23, "Nie można wstawić systemu");
                     transaction.RollBack();
                 }
                 else
                 {
-                    userActionResult_Temp = UserActionResult.Success;
+                    userActionResult_Temp = UserActionResult.Succedded;
                     {
                         FailureHandlingOptions failureHandlingOptions = transaction.GetFailureHandlingOptions();
                         // Warnings raised on commit go through the casing preprocessor, and
@@ -845,7 +845,7 @@ namespace Melbetia.Revit.Obnero
                 }
             }
 
-            if (userActionResult_Temp == UserActionResult.Success && hasObneroPaint)
+            if (userActionResult_Temp == UserActionResult.Succedded && hasObneroPaint)
             {
                 Melbetia.Translator.Query.Message(Translator, 24, "Zabepieczono konstruckję farbą. Sprawdź parametry elementu.");
             }
@@ -859,7 +859,7 @@ namespace Melbetia.Revit.Obnero
             {
                 if (insertObneroCompartmentationInstancesAction != null)
                 {
-                    insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Exit;
+                    insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Failed;
                 }
                 return;
             }
@@ -867,7 +867,7 @@ namespace Melbetia.Revit.Obnero
             List<ObneroCompartmentationInstance> obneroCompartmentationInstances = insertObneroCompartmentationInstancesAction.ObneroCompartmentationInstances;
             if (obneroCompartmentationInstances == null || obneroCompartmentationInstances.Count == 0)
             {
-                insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Exit;
+                insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -911,7 +911,7 @@ namespace Melbetia.Revit.Obnero
                     transaction.Commit();
                 }
 
-                insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Success;
+                insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Succedded;
                 return;
             }
 
@@ -1061,7 +1061,7 @@ namespace Melbetia.Revit.Obnero
                 document_Temp.Close(false);
             }
 
-            insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Success;
+            insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void InsertObneroCompartmentationEquipment(UIApplication uIApplication, InsertObneroCompartmentationEquipmentAction insertObneroCompartmentationEquipmentAction)
@@ -1070,7 +1070,7 @@ namespace Melbetia.Revit.Obnero
             {
                 if (insertObneroCompartmentationEquipmentAction != null)
                 {
-                    insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Exit;
+                    insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Failed;
                 }
                 return;
             }
@@ -1078,7 +1078,7 @@ namespace Melbetia.Revit.Obnero
             ObneroCompartmentationEquipment obneroCompartmentationEquipment = insertObneroCompartmentationEquipmentAction.ObneroCompartmentationEquipment;
             if(obneroCompartmentationEquipment == null)
             {
-                insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Exit;
+                insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1087,7 +1087,7 @@ namespace Melbetia.Revit.Obnero
             // If the equipment already exists in the project, nothing is loaded.
             if(elementIds != null && elementIds.Count != 0)
             {
-                insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Success;
+                insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Succedded;
                 return;
             }
 
@@ -1131,14 +1131,14 @@ namespace Melbetia.Revit.Obnero
 
                 if(elementIds == null || elementIds.Count == 0)
                 {
-                    insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Exit;
+                    insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Failed;
                     return;
                 }
 
                 ICollection<ElementId> elementIds_Copy = ElementTransformUtils.CopyElements(document_Temp, elementIds, document, null, copyPasteOptions);
                 if (elementIds_Copy == null || elementIds_Copy.Count() == 0)
                 {
-                    insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Exit;
+                    insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Failed;
                     return;
                 }
 
@@ -1172,7 +1172,7 @@ namespace Melbetia.Revit.Obnero
                 document_Temp.Close(false);
             }
 
-            insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Success;
+            insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Succedded;
             return;
         }
 
@@ -1182,7 +1182,7 @@ namespace Melbetia.Revit.Obnero
             {
                 if (insertObneroDilatationSystemAction != null)
                 {
-                    insertObneroDilatationSystemAction.UserActionResult = UserActionResult.Exit;
+                    insertObneroDilatationSystemAction.UserActionResult = UserActionResult.Failed;
                 }
                 return;
             }
@@ -1190,14 +1190,14 @@ namespace Melbetia.Revit.Obnero
             ObneroDilatationSystem obneroDilatationSystem = insertObneroDilatationSystemAction.ObneroDilatationSystem;
             if (obneroDilatationSystem == null)
             {
-                insertObneroDilatationSystemAction.UserActionResult = UserActionResult.Exit;
+                insertObneroDilatationSystemAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             Document document = uIApplication.ActiveUIDocument.Document;
             if (document == null)
             {
-                insertObneroDilatationSystemAction.UserActionResult = UserActionResult.Exit;
+                insertObneroDilatationSystemAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1209,7 +1209,7 @@ namespace Melbetia.Revit.Obnero
                 SelectObneroDilatationInstanceAction selectObneroDilatationInstanceAction = new SelectObneroDilatationInstanceAction(obneroDilatationSystem.ObneroDilatationType);
                 SelectObneroDilatationInstance(uIApplication, selectObneroDilatationInstanceAction);
 
-                if (selectObneroDilatationInstanceAction.UserActionResult != UserActionResult.Success)
+                if (selectObneroDilatationInstanceAction.UserActionResult != UserActionResult.Succedded)
                 {
                     insertObneroDilatationSystemAction.UserActionResult = selectObneroDilatationInstanceAction.UserActionResult;
                     return;
@@ -1220,7 +1220,7 @@ namespace Melbetia.Revit.Obnero
 
             if (obneroDilatationInstance == null)
             {
-                insertObneroDilatationSystemAction.UserActionResult = UserActionResult.Exit;
+                insertObneroDilatationSystemAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1258,7 +1258,7 @@ namespace Melbetia.Revit.Obnero
 
                             switch(obneroDilatationInstance.ObneroDilatationType)
                             {
-                                case ObneroDilatationType.Dilatation:
+                                case ObneroDilatationType.WallToWall:
 
                                     // The family is placed at the midpoint of the lowest edge of
                                     // the face rectangle.
@@ -1315,10 +1315,10 @@ namespace Melbetia.Revit.Obnero
                                         parameter.Set(height_Temp);
                                     }
 
-                                    userActionResult_Temp = UserActionResult.Success;
+                                    userActionResult_Temp = UserActionResult.Succedded;
                                     break;
 
-                                case ObneroDilatationType.Joint:
+                                case ObneroDilatationType.FloorToFloor:
 
                                     point3D = rectangle3D.GetSegments().ConvertAll(x => x.Mid()).OrderBy(x => x.Z).FirstOrDefault();
                                     if (point3D == null)
@@ -1382,11 +1382,11 @@ namespace Melbetia.Revit.Obnero
                                         }
                                     }
 
-                                    userActionResult_Temp = UserActionResult.Success;
+                                    userActionResult_Temp = UserActionResult.Succedded;
                                     break;
 
 
-                                case ObneroDilatationType.Junction:
+                                case ObneroDilatationType.WallToFloor:
 
                                     // The junction is re-hosted on the first exterior side face of
                                     // the host, placed at the midpoint of that face's highest
@@ -1442,7 +1442,7 @@ namespace Melbetia.Revit.Obnero
                                             parameter.Set(height);
                                         }
 
-                                        userActionResult_Temp = UserActionResult.Success;
+                                        userActionResult_Temp = UserActionResult.Succedded;
                                     }
 
                                     break;
@@ -1453,7 +1453,7 @@ namespace Melbetia.Revit.Obnero
 
                 // The transaction is committed only when a family instance was placed and sized.
                 // Every other path rolls it back.
-                if (userActionResult_Temp != UserActionResult.Success)
+                if (userActionResult_Temp != UserActionResult.Succedded)
                 {
                     transaction.RollBack();
                 }
@@ -1471,7 +1471,7 @@ namespace Melbetia.Revit.Obnero
             if (loadAction == null || uIApplication == null)
             {
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 11, "Rodziny nie mogły zostać załadowane do projektu");
-                loadAction.UserActionResult = UserActionResult.Exit;
+                loadAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1479,7 +1479,7 @@ namespace Melbetia.Revit.Obnero
             if (loadAction.ObneroSmokeExtractionAndVentilationCategory == ObneroSmokeExtractionAndVentilationCategory.Undefined)
             {
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 11, "Rodziny nie mogły zostać załadowane do projektu");
-                loadAction.UserActionResult = UserActionResult.Exit;
+                loadAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1487,7 +1487,7 @@ namespace Melbetia.Revit.Obnero
             if (string.IsNullOrWhiteSpace(path) || !File.Exists(path))
             {
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 11, "Rodziny nie mogły zostać załadowane do projektu");
-                loadAction.UserActionResult = UserActionResult.Exit;
+                loadAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1497,7 +1497,7 @@ namespace Melbetia.Revit.Obnero
             // for that orientation. Otherwise explicitly listed names win, and the catalogue is
             // used only when none were given. For one casing product the library path switches to
             // the accessory library in both branches where names are taken.
-            if(loadAction.ObneroOrientation != ObneroOrientation.Undefined && loadAction.ObneroSmokeExtractionAndVentilationType != ObneroSmokeExtractionAndVentilationType.Default)
+            if(loadAction.ObneroOrientation != ObneroOrientation.Undefined && loadAction.ObneroSmokeExtractionAndVentilationType != ObneroSmokeExtractionAndVentilationType.Undefined)
             {
 
                 familyNames = Windows.Obnero.Query.FamilyNames(obneroRevitManager?.ObneroSystemManager?.ObneroAccessoryManager, loadAction.ObneroSmokeExtractionAndVentilationCategory, loadAction.ObneroSmokeExtractionAndVentilationProduct, loadAction.ObneroDuctType, loadAction.ObneroSmokeExtractionAndVentilationType, loadAction.ObneroOrientation, obneroRevitManager?.Translator?.Language);
@@ -1525,14 +1525,14 @@ namespace Melbetia.Revit.Obnero
             if (string.IsNullOrWhiteSpace(path) || !File.Exists(path))
             {
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 11, "Rodziny nie mogły zostać załadowane do projektu");
-                loadAction.UserActionResult = UserActionResult.Exit;
+                loadAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             if(familyNames == null || familyNames.Count == 0)
             {
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 11, "Rodziny nie mogły zostać załadowane do projektu");
-                loadAction.UserActionResult = UserActionResult.Exit;
+                loadAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1540,7 +1540,7 @@ namespace Melbetia.Revit.Obnero
             if (document == null)
             {
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 11, "Rodziny nie mogły zostać załadowane do projektu");
-                loadAction.UserActionResult = UserActionResult.Exit;
+                loadAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1562,7 +1562,7 @@ namespace Melbetia.Revit.Obnero
             if (familyNames == null || familyNames.Count == 0)
             {
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 22, "Wybrane rodziny istnieją już w projekcie");
-                loadAction.UserActionResult = UserActionResult.Cancel;
+                loadAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
@@ -1580,7 +1580,7 @@ namespace Melbetia.Revit.Obnero
                     document_Temp.Close(false);
                 }
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 11, "Rodziny nie mogły zostać załadowane do projektu");
-                loadAction.UserActionResult = UserActionResult.Exit;
+                loadAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1681,11 +1681,11 @@ namespace Melbetia.Revit.Obnero
             if(elementIds == null || elementIds.Count == 0)
             {
                 loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 11, "Rodziny nie mogły zostać załadowane do projektu");
-                loadAction.UserActionResult = UserActionResult.Cancel;
+                loadAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
-            UserActionResult userActionResult_Temp = UserActionResult.Success;
+            UserActionResult userActionResult_Temp = UserActionResult.Succedded;
 
             // Everything is first copied in one transaction. If that throws, each element is tried
             // alone in a transaction that is always rolled back, only to test whether it can be
@@ -1788,7 +1788,7 @@ namespace Melbetia.Revit.Obnero
             {
                 if (selectDuctSurfaceAction != null)
                 {
-                    selectDuctSurfaceAction.UserActionResult = UserActionResult.Exit;
+                    selectDuctSurfaceAction.UserActionResult = UserActionResult.Failed;
                 }
                 return;
             }
@@ -1796,14 +1796,14 @@ namespace Melbetia.Revit.Obnero
             Document document = uIApplication?.ActiveUIDocument?.Document;
             if (document == null)
             {
-                selectDuctSurfaceAction.UserActionResult = UserActionResult.Exit;
+                selectDuctSurfaceAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             List<ObneroDuctInstance> obneroDuctInstances = selectDuctSurfaceAction.ObneroDuctInstances;
             if (obneroDuctInstances == null || obneroDuctInstances.Count() == 0)
             {
-                selectDuctSurfaceAction.UserActionResult = UserActionResult.Exit;
+                selectDuctSurfaceAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1816,13 +1816,13 @@ namespace Melbetia.Revit.Obnero
             }
             catch
             {
-                selectDuctSurfaceAction.UserActionResult = UserActionResult.Cancel;
+                selectDuctSurfaceAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
             if (references == null || references.Count() == 0)
             {
-                selectDuctSurfaceAction.UserActionResult = UserActionResult.Cancel;
+                selectDuctSurfaceAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
@@ -1851,7 +1851,7 @@ namespace Melbetia.Revit.Obnero
                 obneroDuctInstance.AddSurfaceReference(reference_Temp.ConvertToStableRepresentation(document));
             }
 
-            selectDuctSurfaceAction.UserActionResult = UserActionResult.Success;
+            selectDuctSurfaceAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void SelectCasingSurface(UIApplication uIApplication, SelectCasingSurfaceAction selectCasingSurfaceAction)
@@ -1860,7 +1860,7 @@ namespace Melbetia.Revit.Obnero
             {
                 if (selectCasingSurfaceAction != null)
                 {
-                    selectCasingSurfaceAction.UserActionResult = UserActionResult.Exit;
+                    selectCasingSurfaceAction.UserActionResult = UserActionResult.Failed;
                 }
                 return;
             }
@@ -1868,14 +1868,14 @@ namespace Melbetia.Revit.Obnero
             Document document = uIApplication?.ActiveUIDocument?.Document;
             if (document == null)
             {
-                selectCasingSurfaceAction.UserActionResult = UserActionResult.Exit;
+                selectCasingSurfaceAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             List<ObneroCasingInstance> obneroCasingInstances = selectCasingSurfaceAction.ObneroCasingInstances;
             if (obneroCasingInstances == null || obneroCasingInstances.Count() == 0)
             {
-                selectCasingSurfaceAction.UserActionResult = UserActionResult.Exit;
+                selectCasingSurfaceAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1894,7 +1894,7 @@ namespace Melbetia.Revit.Obnero
                 }
                 catch
                 {
-                    selectCasingSurfaceAction.UserActionResult = UserActionResult.Cancel;
+                    selectCasingSurfaceAction.UserActionResult = UserActionResult.Cancelled;
                     return;
                 }
             }
@@ -1909,14 +1909,14 @@ namespace Melbetia.Revit.Obnero
                 }
                 catch
                 {
-                    selectCasingSurfaceAction.UserActionResult = UserActionResult.Cancel;
+                    selectCasingSurfaceAction.UserActionResult = UserActionResult.Cancelled;
                     return;
                 }
             }
 
             if(references == null || references.Count() == 0)
             {
-                selectCasingSurfaceAction.UserActionResult = UserActionResult.Cancel;
+                selectCasingSurfaceAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
@@ -1962,7 +1962,7 @@ namespace Melbetia.Revit.Obnero
                 }
             }
 
-            selectCasingSurfaceAction.UserActionResult = UserActionResult.Success;
+            selectCasingSurfaceAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void SelectCasing(UIApplication uIApplication, SelectCasingAction selectCasingAction)
@@ -1971,7 +1971,7 @@ namespace Melbetia.Revit.Obnero
             {
                 if (selectCasingAction != null)
                 {
-                    selectCasingAction.UserActionResult = UserActionResult.Exit;
+                    selectCasingAction.UserActionResult = UserActionResult.Failed;
                 }
                 return;
             }
@@ -1984,7 +1984,7 @@ namespace Melbetia.Revit.Obnero
             }
             catch
             {
-                selectCasingAction.UserActionResult = UserActionResult.Cancel;
+                selectCasingAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
@@ -2012,7 +2012,7 @@ namespace Melbetia.Revit.Obnero
                 selectCasingAction.Add(obneroCasingInstance);
             }
 
-            selectCasingAction.UserActionResult = UserActionResult.Success;
+            selectCasingAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void SelectDucts(UIApplication uIApplication, SelectDuctsAction selectDuctsAction)
@@ -2021,7 +2021,7 @@ namespace Melbetia.Revit.Obnero
             {
                 if (selectDuctsAction != null)
                 {
-                    selectDuctsAction.UserActionResult = UserActionResult.Exit;
+                    selectDuctsAction.UserActionResult = UserActionResult.Failed;
                 }
                 return;
             }
@@ -2035,7 +2035,7 @@ namespace Melbetia.Revit.Obnero
             }
             catch
             {
-                selectDuctsAction.UserActionResult = UserActionResult.Cancel;
+                selectDuctsAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
@@ -2071,7 +2071,7 @@ namespace Melbetia.Revit.Obnero
                 selectDuctsAction.Add(obneroDuctInstance);
             }
 
-            selectDuctsAction.UserActionResult = UserActionResult.Success;
+            selectDuctsAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void SplitDucts(UIApplication uIApplication, SplitDuctsAction splitDuctsAction)
@@ -2080,7 +2080,7 @@ namespace Melbetia.Revit.Obnero
 
             if (splitDuctsAction == null || uIApplication == null || splitDuctsAction.ObneroDuctManager == null)
             {
-                splitDuctsAction.UserActionResult = UserActionResult.Exit;
+                splitDuctsAction.UserActionResult = UserActionResult.Failed;
                 Core.Modify.Log("Could not get valid object. SplitDuctAction: {0}, uIApplication: {1}, ObneroDuctManager {2}", splitDuctsAction != null, uIApplication != null, splitDuctsAction.ObneroDuctManager != null);
                 return;
             }
@@ -2089,7 +2089,7 @@ namespace Melbetia.Revit.Obnero
             if (double.IsNaN(length))
             {
                 Core.Modify.Log("Could not get valid length parameter for SplitDuctAction");
-                splitDuctsAction.UserActionResult = UserActionResult.Exit;
+                splitDuctsAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -2099,7 +2099,7 @@ namespace Melbetia.Revit.Obnero
             if (obneroDuctInstances == null || obneroDuctInstances.Count == 0)
             {
                 Core.Modify.Log("SplitDuctAction ObneroDuctInstances are not valid");
-                splitDuctsAction.UserActionResult = UserActionResult.Exit;
+                splitDuctsAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -2110,7 +2110,7 @@ namespace Melbetia.Revit.Obnero
             if(document == null)
             {
                 Core.Modify.Log("Could not get valid Reviy document");
-                splitDuctsAction.UserActionResult = UserActionResult.Exit;
+                splitDuctsAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -2175,7 +2175,7 @@ namespace Melbetia.Revit.Obnero
             if (dictionary == null || dictionary.Count == 0)
             {
                 Core.Modify.Log("No surface references found");
-                splitDuctsAction.UserActionResult = UserActionResult.Exit;
+                splitDuctsAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -2186,7 +2186,7 @@ namespace Melbetia.Revit.Obnero
             if (dictionary_FamilySymbol == null || dictionary_FamilySymbol.Count == 0)
             {
                 Core.Modify.Log("Valid family symbols could not be founded");
-                splitDuctsAction.UserActionResult = UserActionResult.Exit;
+                splitDuctsAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -2383,7 +2383,7 @@ namespace Melbetia.Revit.Obnero
                                 Melbetia.Revit.Modify.CopyValue(parameter_Duct, parameter);
                             }
 
-                            parameterName = Melbetia.Translator.Query.TranslateOther(Translator, "RevitParameter.DuctLength", ParameterName.DuctHeight);
+                            parameterName = Melbetia.Translator.Query.TranslateOther(Translator, "RevitParameter.DuctLength", ParameterName.DuctLength);
                             if (!string.IsNullOrWhiteSpace(parameterName))
                             {
                                 parameter = familyInstance_Temp.LookupParameter(parameterName);
@@ -2560,7 +2560,7 @@ namespace Melbetia.Revit.Obnero
             }
 
             Core.Modify.Log("SplitDuctAcrtion finished with success");
-            splitDuctsAction.UserActionResult = UserActionResult.Success;
+            splitDuctsAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void SelectSuspensionInstances(UIApplication uIApplication, SelectSuspensionInstancesAction selectSuspensionInstancesAction)
@@ -2569,7 +2569,7 @@ namespace Melbetia.Revit.Obnero
             {
                 if (selectSuspensionInstancesAction != null)
                 {
-                    selectSuspensionInstancesAction.UserActionResult = UserActionResult.Exit;
+                    selectSuspensionInstancesAction.UserActionResult = UserActionResult.Failed;
                 }
                 return;
             }
@@ -2583,7 +2583,7 @@ namespace Melbetia.Revit.Obnero
             }
             catch
             {
-                selectSuspensionInstancesAction.UserActionResult = UserActionResult.Cancel;
+                selectSuspensionInstancesAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
@@ -2612,7 +2612,7 @@ namespace Melbetia.Revit.Obnero
                 selectSuspensionInstancesAction.Add(obneroDuctInstance);
             }
 
-            selectSuspensionInstancesAction.UserActionResult = UserActionResult.Success;
+            selectSuspensionInstancesAction.UserActionResult = UserActionResult.Succedded;
         }
 
         private void ChangeSuspension(UIApplication uIApplication, ChangeSuspensionAction changeSuspensionAction)
@@ -2625,14 +2625,14 @@ namespace Melbetia.Revit.Obnero
             Document document = uIApplication?.ActiveUIDocument?.Document;
             if (document == null)
             {
-                changeSuspensionAction.UserActionResult = UserActionResult.Exit;
+                changeSuspensionAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
             List<string> parameterNames = Query.SuspensionParameterNames(Translator);
             if (parameterNames == null || parameterNames.Count == 0)
             {
-                changeSuspensionAction.UserActionResult = UserActionResult.Exit;
+                changeSuspensionAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -2666,7 +2666,7 @@ namespace Melbetia.Revit.Obnero
             IEnumerable<Element> elements = (elementIds == null || elementIds.Count == 0 ? new FilteredElementCollector(document) : new FilteredElementCollector(document, elementIds)).OfCategory(BuiltInCategory.OST_DuctFitting).ToElements();
             if (elements == null || elements.Count() == 0)
             {
-                changeSuspensionAction.UserActionResult = UserActionResult.Exit;
+                changeSuspensionAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -2717,7 +2717,7 @@ namespace Melbetia.Revit.Obnero
                 transaction.Commit();
             }
 
-            changeSuspensionAction.UserActionResult = UserActionResult.Success;
+            changeSuspensionAction.UserActionResult = UserActionResult.Succedded;
 
         }
 

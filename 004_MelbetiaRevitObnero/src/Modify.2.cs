@@ -47,7 +47,7 @@ namespace Melbetia.Revit.Obnero
                     {
                         // The reference axis depends on the family's alignment: horizontal
                         // families are modelled along X, vertical ones along Z.
-                        XYZ vector_alignment = alignment == Alignment.Horzitonal ? XYZ.BasisX : XYZ.BasisZ;
+                        XYZ vector_alignment = alignment == Alignment.Horizontal ? XYZ.BasisX : XYZ.BasisZ;
 
                         axis = vector_alignment.CrossProduct(direction);
 

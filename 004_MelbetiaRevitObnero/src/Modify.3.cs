@@ -133,7 +133,7 @@ namespace Melbetia.Revit.Obnero
 
         public static FamilySymbol UpdateFamilySymbol(this Autodesk.Revit.UI.UIApplication uIApplication, Document document, ObneroFireStoppingSystem obneroFireStoppingSystem, Melbetia.Translator.Translator translator)
         {
-            return uIApplication.UpdateFamilySymbol(document, Query.FamilyPath(ObneroSystemType.ObneroFireStopping, translator), obneroFireStoppingSystem.Name, translator);
+            return uIApplication.UpdateFamilySymbol(document, Query.FamilyPath(ObneroSystemType.FireStopping, translator), obneroFireStoppingSystem.Name, translator);
         }
 
         /// <summary>
@@ -624,7 +624,7 @@ namespace Melbetia.Revit.Obnero
                 return null;
             }
 
-            string name_Horizontal = obneroDuctManager.GetFamilyName(Alignment.Horzitonal, name, language);
+            string name_Horizontal = obneroDuctManager.GetFamilyName(Alignment.Horizontal, name, language);
             if (string.IsNullOrWhiteSpace(name_Horizontal))
             {
                 return null;
@@ -669,7 +669,7 @@ namespace Melbetia.Revit.Obnero
             // document.
             if (familySymbol_Horizontal != null && familySymbol_Vertical != null)
             {
-                result[Alignment.Horzitonal] = familySymbol_Horizontal;
+                result[Alignment.Horizontal] = familySymbol_Horizontal;
                 result[Alignment.Vertical] = familySymbol_Vertical;
 
                 return result;
@@ -838,7 +838,7 @@ namespace Melbetia.Revit.Obnero
 
             // Either entry can still be null when a type was missing from both the document and
             // the file.
-            result[Alignment.Horzitonal] = familySymbol_Horizontal;
+            result[Alignment.Horizontal] = familySymbol_Horizontal;
             result[Alignment.Vertical] = familySymbol_Vertical;
 
             return result;

@@ -62,10 +62,10 @@ namespace Melbetia.Revit.Obnero
                 case ObneroStructuralProtectionProduct.Undefined:
                     return null;
 
-                case ObneroStructuralProtectionProduct.ObneroBeam:
-                case ObneroStructuralProtectionProduct.ObneroDuct:
-                case ObneroStructuralProtectionProduct.ObneroPipe:
-                case ObneroStructuralProtectionProduct.ObneroTimberBeam:
+                case ObneroStructuralProtectionProduct.Promapaint_SC4:
+                case ObneroStructuralProtectionProduct.Promapaint_SC3:
+                case ObneroStructuralProtectionProduct.Promaspray_P300:
+                case ObneroStructuralProtectionProduct.Promaspray_C450:
                     // Only the first thickness is written as the coating thickness; any further
                     // layers are ignored on this path.
                     List<double> thicknesses = obneroStructuralProtectionInstance.GetThicknesses();

@@ -32,16 +32,16 @@ namespace Melbetia.Revit.Obnero
                 case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Wall:
                     return global::Autodesk.Revit.DB.BuiltInCategory.OST_Walls;
 
-                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.BaseRoofCeiling:
+                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Ceiling:
                     return global::Autodesk.Revit.DB.BuiltInCategory.OST_Ceilings;
 
-                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.StructuralProtection:
+                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Material:
                     return global::Autodesk.Revit.DB.BuiltInCategory.OST_Materials;
 
                 case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Roof:
                     return global::Autodesk.Revit.DB.BuiltInCategory.OST_Ceilings;
 
-                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Curtain:
+                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.ComplexCeiling:
                     return global::Autodesk.Revit.DB.BuiltInCategory.OST_Roofs;
 
                 default:
@@ -58,13 +58,13 @@ namespace Melbetia.Revit.Obnero
 
             switch (obneroReinforcedComponent)
             {
-                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.StructuralFraming:
+                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.ReinforcedBeam:
                     return global::Autodesk.Revit.DB.BuiltInCategory.OST_StructuralFraming;
 
-                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.Ceiling:
+                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.ReinforcedCeiling:
                     return global::Autodesk.Revit.DB.BuiltInCategory.OST_Ceilings;
 
-                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.StructuralColumns:
+                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.ReinforcedColumn:
                     return global::Autodesk.Revit.DB.BuiltInCategory.OST_StructuralColumns;
 
                 default:
@@ -729,7 +729,7 @@ namespace Melbetia.Revit.Obnero
 
             switch (obneroSystemType)
             {
-                case Core.Obnero.ObneroSystemType.CompartmentationPenetration:
+                case Core.Obnero.ObneroSystemType.FireStopping:
                     return Path.Combine(directory, Translator.Query.TranslateOther(translator, "FileName.Obnero", "OBNERO") + ".rvt");
                 case Core.Obnero.ObneroSystemType.Compartmentation:
                     return Path.Combine(directory, Translator.Query.TranslateOther(translator, "FileName.Compartmentation", "Zabezpieczenie przegród budowlanych") + ".rvt");
@@ -785,8 +785,8 @@ namespace Melbetia.Revit.Obnero
                             fileName = Translator.Query.TranslateOther(translator, "FileName.SmokeExtraction.PromaductE600S", "OBNERO PROMADUCT®E600S przewody oddymiajace.rte") + ".rte";
                             break;
 
-                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Type500:
-                            if (translator.GetLanguage() == Translator.Language.ENG_UK)
+                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promaduct500:
+                            if (translator.GetLanguage() == Translator.Language.English)
                             {
                                 fileName = "OBNERO PROMADUCT®500 smoke extraction.rte";
                             }
@@ -796,7 +796,7 @@ namespace Melbetia.Revit.Obnero
                             }
                             break;
 
-                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promatect_AD:
+                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_477_40:
                             fileName = "Obnero_477_PROMATECT®-AD_Entrauchungsleitungen.rte";
                             break;
                     }
@@ -811,8 +811,8 @@ namespace Melbetia.Revit.Obnero
                             fileName = null;
                             break;
 
-                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Type500:
-                            if (translator.GetLanguage() == Translator.Language.ENG_UK)
+                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promaduct500:
+                            if (translator.GetLanguage() == Translator.Language.English)
                             {
                                 fileName = "OBNERO PROMADUCT®500 ventilation.rte";
                             }
@@ -822,14 +822,14 @@ namespace Melbetia.Revit.Obnero
                             }
                             break;
 
-                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promatect_AD_L500:
-                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promatect_AD_L500a:
-                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promatect_AD_L500b:
-                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promatect_AD_L500c:
+                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectL500_472_50:
+                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_25:
+                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_40:
+                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_472_90:
                             fileName = "Obnero_472_PROMATECT®-AD_L500_Lüftungsleitung.rte";
                             break;
 
-                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promatect_AD_Stahlbleche:
+                        case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromatectAD_471_40:
                             fileName = "Obnero_471_PROMATECT®-AD_Bekleidung_von_Stahlblechlüftungsleitungen.rte";
                             break;
                     }
@@ -1312,40 +1312,40 @@ namespace Melbetia.Revit.Obnero
             {
                 if (hostObject.IsRigid())
                 {
-                    return Core.Obnero.ObneroSystemCompartmentationType.Floor_Rigid;
+                    return Core.Obnero.ObneroSystemCompartmentationType.RigidFloor;
                 }
                 else
                 {
-                    return global::Melbetia.Core.Obnero.ObneroSystemCompartmentationType.Floor_Other;
+                    return global::Melbetia.Core.Obnero.ObneroSystemCompartmentationType.CLTFloor;
                 }
             }
             else if (hostObject is Ceiling)
             {
-                return Core.Obnero.ObneroSystemCompartmentationType.False_Ceiling;
+                return Core.Obnero.ObneroSystemCompartmentationType.SuspendedCeilingObnero;
             }
             else if (hostObject is Wall)
             {
                 if (hostObject.IsRigid())
                 {
-                    return Core.Obnero.ObneroSystemCompartmentationType.Wall_Rigid;
+                    return Core.Obnero.ObneroSystemCompartmentationType.RigidWall;
                 }
 
                 if (hostObject.IsCLT())
                 {
-                    return Core.Obnero.ObneroSystemCompartmentationType.Wall_CLT;
+                    return Core.Obnero.ObneroSystemCompartmentationType.CLTWall;
                 }
 
                 if (hostObject.IsSandwichPanel())
                 {
-                    return Core.Obnero.ObneroSystemCompartmentationType.Wall_SandwichPanel;
+                    return Core.Obnero.ObneroSystemCompartmentationType.SandwichPanelWall;
                 }
 
                 if (hostObject.IsObnero())
                 {
-                    return Core.Obnero.ObneroSystemCompartmentationType.Wall_Obnero;
+                    return Core.Obnero.ObneroSystemCompartmentationType.ShaftWallObnero;
                 }
 
-                return Core.Obnero.ObneroSystemCompartmentationType.Wall_Other;
+                return Core.Obnero.ObneroSystemCompartmentationType.FlexibleWall;
             }
 
             return Core.Obnero.ObneroSystemCompartmentationType.Undefined;
@@ -1385,13 +1385,13 @@ namespace Melbetia.Revit.Obnero
                 switch (builtInCategory)
                 {
                     case global::Autodesk.Revit.DB.BuiltInCategory.OST_Conduit:
-                        return Core.Obnero.ObneroSystemPenetrationProductType.PlasticPipe_Flexible;
+                        return Core.Obnero.ObneroSystemPenetrationProductType.Electric;
 
                     case global::Autodesk.Revit.DB.BuiltInCategory.OST_CableTray:
-                        return Core.Obnero.ObneroSystemPenetrationProductType.PlasticPipe_Flexible;
+                        return Core.Obnero.ObneroSystemPenetrationProductType.Electric;
 
                     case global::Autodesk.Revit.DB.BuiltInCategory.OST_DuctCurves:
-                        return Core.Obnero.ObneroSystemPenetrationProductType.SteelPipe;
+                        return Core.Obnero.ObneroSystemPenetrationProductType.Metal;
                 }
             }
 
@@ -1415,34 +1415,34 @@ namespace Melbetia.Revit.Obnero
 
                     if (name.Contains("safepp") || name.Contains("ubifit"))
                     {
-                        return Core.Obnero.ObneroSystemPenetrationProductType.PromatectL_Device1;
+                        return Core.Obnero.ObneroSystemPenetrationProductType.FlueGasPipe;
                     }
 
                     if (name.Contains("rolux") || name.Contains("rga") || name.Contains("ppvl"))
                     {
-                        return Core.Obnero.ObneroSystemPenetrationProductType.PromatectL_Device2;
+                        return Core.Obnero.ObneroSystemPenetrationProductType.FlueGasPipeConcentric;
                     }
 
                     if (name.Contains("mepla") || name.Contains("henco"))
                     {
-                        return Core.Obnero.ObneroSystemPenetrationProductType.PromatectL_Device3;
+                        return Core.Obnero.ObneroSystemPenetrationProductType.Multilayer;
                     }
 
                     if (name.Contains("geberit") || name.Contains("poloplast") || name.Contains("nicoll") || name.Contains("girpi") || name.Contains("pipelife") || name.Contains("wavin") || name.Contains("kekelit") || name.Contains("marley"))
                     {
-                        return Core.Obnero.ObneroSystemPenetrationProductType.PromatectL_Device4;
+                        return Core.Obnero.ObneroSystemPenetrationProductType.Plastic;
                     }
 
                     if (name.Contains("stal") || name.Contains("steel") || name.Contains("metal") || name.Contains("copper") || name.Contains("miedź") || name.Contains("miedzi"))
                     {
-                        return Core.Obnero.ObneroSystemPenetrationProductType.SteelPipe;
+                        return Core.Obnero.ObneroSystemPenetrationProductType.Metal;
                     }
 
                     // Short keywords such as "pe" and "pp" match inside unrelated words; checking
                     // them last keeps the more specific matches first.
                     if (name.Contains("pp") || name.Contains("pvc") || name.Contains("pcw") || name.Contains("pe") || name.Contains("px") || name.Contains("abs") || name.Contains("polypropylen") || name.Contains("polipropylen") || name.Contains("ppr") || name.Contains("plastic") || name.Contains("plastik"))
                     {
-                        obneroSystemPenetrationProductType = Core.Obnero.ObneroSystemPenetrationProductType.PlasticPipe_Rigid;
+                        obneroSystemPenetrationProductType = Core.Obnero.ObneroSystemPenetrationProductType.Plastic;
                     }
                 }
 
@@ -1944,16 +1944,16 @@ namespace Melbetia.Revit.Obnero
                 case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Wall:
                     return typeof(global::Autodesk.Revit.DB.WallType);
 
-                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.BaseRoofCeiling:
+                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Ceiling:
                     return typeof(global::Autodesk.Revit.DB.CeilingType);
 
-                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.StructuralProtection:
+                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Material:
                     return typeof(global::Autodesk.Revit.DB.Material);
 
                 case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Roof:
                     return typeof(global::Autodesk.Revit.DB.CeilingType);
 
-                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.Curtain:
+                case global::Melbetia.Core.Obnero.ObneroCompartmentationCategory.ComplexCeiling:
                     return typeof(global::Autodesk.Revit.DB.RoofType);
 
                 default:
@@ -1974,13 +1974,13 @@ namespace Melbetia.Revit.Obnero
 
             switch (obneroReinforcedComponent)
             {
-                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.StructuralFraming:
+                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.ReinforcedBeam:
                     return typeof(global::Autodesk.Revit.DB.Family);
 
-                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.Ceiling:
+                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.ReinforcedCeiling:
                     return typeof(global::Autodesk.Revit.DB.CeilingType);
 
-                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.StructuralColumns:
+                case global::Melbetia.Core.Obnero.ObneroReinforcedComponent.ReinforcedColumn:
                     return typeof(global::Autodesk.Revit.DB.Family);
 
                 default:

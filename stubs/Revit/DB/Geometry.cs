@@ -289,9 +289,30 @@ namespace Autodesk.Revit.DB
         /// </summary>
         public static Solid ExecuteBooleanOperation(Solid solid0, Solid solid1, BooleanOperationsType booleanType)
         {
+            if (booleanType == BooleanOperationsType.Intersect)
+            {
+                // The common part, as the faces where solid1 passes through solid0's faces.
+                List<PlanarFace> caps = new List<PlanarFace>();
+                foreach (PlanarFace face in solid0.PlanarFaces)
+                {
+                    List<XYZ> section = solid1.Section(face.Origin, face.FaceNormal);
+                    if (section != null && section.TrueForAll(x => face.ContainsStrictly(x, 0)))
+                    {
+                        if (GeometryUtils.NewellVector(section).DotProduct(face.FaceNormal) < 0)
+                        {
+                            section.Reverse();
+                        }
+
+                        caps.Add(new PlanarFace(new List<List<XYZ>>() { section }));
+                    }
+                }
+
+                return new Solid(caps);
+            }
+
             if (booleanType != BooleanOperationsType.Difference)
             {
-                throw new NotSupportedException("The Revit stand-in computes only differences.");
+                throw new NotSupportedException("The Revit stand-in computes only differences and intersections.");
             }
 
             List<PlanarFace> faces = new List<PlanarFace>();

@@ -49,7 +49,7 @@ namespace Autodesk.Revit.DB
                     loop = new JArray(new JArray(-Width / 2, -Height / 2), new JArray(Width / 2, -Height / 2), new JArray(Width / 2, Height / 2), new JArray(-Width / 2, Height / 2));
                 }
 
-                return new JArray(loop);
+                return new JArray() { loop };
             }
         }
 

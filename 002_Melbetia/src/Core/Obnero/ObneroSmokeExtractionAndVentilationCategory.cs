@@ -30,6 +30,12 @@ namespace Melbetia.Core.Obnero
         /// Wentylacja pożarowa.
         /// </summary>
         [Description("Wentylacja pożarowa")]
-        WentylPozarowy
+        WentylPozarowy,
+
+        /// <summary>
+        /// Akcesoria.
+        /// </summary>
+        [Description("Akcesoria")]
+        Accessory
     }
 }

@@ -77,5 +77,8 @@ namespace Melbetia.Core.Obnero
 
         [Description("Wanddurchfuehrung 500 W")]
         Wanddurchfuehrung_500_W,
+
+        [Description("Casing KC090")]
+        CasingKC090,
     }
 }

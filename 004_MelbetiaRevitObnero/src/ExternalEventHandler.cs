@@ -348,6 +348,7 @@ namespace Melbetia.Revit.Obnero
 
             if (references == null || references.Count == 0)
             {
+                selectObneroDilatationInstanceAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }
 
@@ -918,6 +919,7 @@ namespace Melbetia.Revit.Obnero
             string path = Query.FamilyPath(ObneroSystemType.Compartmentation, Translator);
             if (!File.Exists(path))
             {
+                insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -933,6 +935,7 @@ namespace Melbetia.Revit.Obnero
                     document_Temp.Close(false);
                 }
 
+                insertObneroCompartmentationInstancesAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1094,6 +1097,7 @@ namespace Melbetia.Revit.Obnero
             string path = Query.FamilyPath(ObneroSystemType.Compartmentation, Translator);
             if (!System.IO.File.Exists(path))
             {
+                insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1109,6 +1113,7 @@ namespace Melbetia.Revit.Obnero
                     document_Temp.Close(false);
                 }
 
+                insertObneroCompartmentationEquipmentAction.UserActionResult = UserActionResult.Failed;
                 return;
             }
 
@@ -1224,7 +1229,7 @@ namespace Melbetia.Revit.Obnero
                 return;
             }
 
-            UserActionResult userActionResult_Temp = UserActionResult.Undefined;
+            UserActionResult userActionResult_Temp = UserActionResult.Failed;
 
             string text = Melbetia.Translator.Query.TranslateOther(Translator, "Transaction.Insert", "Wstaw");
             using (Transaction transaction = new Transaction(document, text))
@@ -1234,6 +1239,11 @@ namespace Melbetia.Revit.Obnero
                 FamilySymbol familySymbol = Modify.UpdateFamilySymbol(uIApplication, document, obneroDilatationSystem, Translator);
                 if (familySymbol != null)
                 {
+                    if (!familySymbol.IsActive)
+                    {
+                        familySymbol.Activate();
+                    }
+
                     // This gives the gap between the two compartments, plus the face and reference
                     // used to host the family.
                     double thickness = Query.Thickness(obneroDilatationInstance.ObneroCompartment_1, obneroDilatationInstance.ObneroCompartment_2, document, out Autodesk.Revit.DB.Reference reference, out Face3D face3D);
@@ -1331,11 +1341,11 @@ namespace Melbetia.Revit.Obnero
                                     familyInstance = null;
                                     try
                                     {
-                                        // The joint is placed with a zero direction vector and
-                                        // then turned a quarter turn about the face normal. Its
+                                        // The joint is placed with its reference direction up
+                                        // and then turned a quarter turn about the face normal. Its
                                         // length takes the rectangle width and its width takes the
                                         // rectangle height.
-                                        familyInstance = document.Create.NewFamilyInstance(reference, xYZ, new Autodesk.Revit.DB.XYZ(0, 0, 0), familySymbol);
+                                        familyInstance = document.Create.NewFamilyInstance(reference, xYZ, Autodesk.Revit.DB.XYZ.BasisZ, familySymbol);
                                     }
                                     catch (Exception exception)
                                     {
@@ -1404,7 +1414,7 @@ namespace Melbetia.Revit.Obnero
                                     familyInstance = null;
                                     try
                                     {
-                                        familyInstance = document.Create.NewFamilyInstance(reference, xYZ, new Autodesk.Revit.DB.XYZ(0, 0, 0), familySymbol);
+                                        familyInstance = document.Create.NewFamilyInstance(reference, xYZ, Autodesk.Revit.DB.XYZ.BasisZ.CrossProduct(rectangle3D.GetPlane().Normal.ToRevit(false)), familySymbol);
                                     }
                                     catch (Exception exception)
                                     {

@@ -780,9 +780,7 @@ namespace Melbetia.Revit.Obnero
                     switch (obneroSmokeExtractionAndVentilationProduct)
                     {
                         case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.PromaductE600S:
-                            // ".rte" is appended even though the default text already ends with
-                            // it.
-                            fileName = Translator.Query.TranslateOther(translator, "FileName.SmokeExtraction.PromaductE600S", "OBNERO PROMADUCT®E600S przewody oddymiajace.rte") + ".rte";
+                            fileName = Translator.Query.TranslateOther(translator, "FileName.SmokeExtraction.PromaductE600S", "OBNERO PROMADUCT®E600S przewody oddymiajace") + ".rte";
                             break;
 
                         case Core.Obnero.ObneroSmokeExtractionAndVentilationProduct.Promaduct500:

@@ -27,14 +27,14 @@ namespace Melbetia.Revit.Fentedor
                 return Modify.UpdateFamilySymbol(document, BuiltInCategory.OST_StructuralStiffener, fentedorSystem, translator);
 
             List<HostObjAttributes> hostObjAttributes = null;
-            if(fentedorSystem.FentedorSystemType == FentedorSystemType.Sufit || fentedorSystem.FentedorSystemType == FentedorSystemType.SufitPodwieszany)
+            if(fentedorSystem.FentedorSystemType == FentedorSystemType.SelfsupportingCeiling || fentedorSystem.FentedorSystemType == FentedorSystemType.SuspendedCeiling)
             {
                 hostObjAttributes = new FilteredElementCollector(document).OfClass(typeof(CeilingType)).OfCategory(BuiltInCategory.OST_Ceilings).Cast<HostObjAttributes>().ToList();
                 // Types without a compound structure cannot take layers, so they cannot be used as
                 // templates.
                 hostObjAttributes.RemoveAll(x => x.GetCompoundStructure() == null);
             }
-            else if (fentedorSystem.FentedorSystemType == FentedorSystemType.Dach || fentedorSystem.FentedorSystemType == FentedorSystemType.DachPodwieszany)
+            else if (fentedorSystem.FentedorSystemType == FentedorSystemType.PitchedRoofCasing || fentedorSystem.FentedorSystemType == FentedorSystemType.Attic)
             {
                 hostObjAttributes = new FilteredElementCollector(document).OfClass(typeof(RoofType)).OfCategory(BuiltInCategory.OST_Roofs).Cast<HostObjAttributes>().ToList();
                 hostObjAttributes.RemoveAll(x => x.GetCompoundStructure() == null);
@@ -71,12 +71,12 @@ namespace Melbetia.Revit.Fentedor
 
             Modify.UpdateParameters(hostObjAttributes_Temp, fentedorSystem, translator);
 
-            List<MelbetiaMaterialLayer> materialLayers = fentedorSystem.MaterialLayers;
+            List<Melbetia.Core.MelbetiaMaterialLayer> materialLayers = fentedorSystem.MaterialLayers;
             if (materialLayers != null && materialLayers.Count > 0)
             {
                 List<CompoundStructureLayer> compoundStructureLayers = new List<CompoundStructureLayer>();
 
-                foreach (MelbetiaMaterialLayer materialLayer in materialLayers)
+                foreach (Melbetia.Core.MelbetiaMaterialLayer materialLayer in materialLayers)
                 {
                     if (string.IsNullOrWhiteSpace(materialLayer?.Name))
                         continue;
@@ -109,16 +109,15 @@ namespace Melbetia.Revit.Fentedor
                     if (material == null)
                         continue;
 
-                    // Only membranes become Finish1. Insulation and every other function stay
-                    // Structure.
+                    // Only finish layers become Finish1. Every other function stays Structure.
                     MaterialFunctionAssignment materialFunctionAssignment = MaterialFunctionAssignment.Structure;
                     switch (materialLayer.Function)
                     {
-                        case Melbetia.Core.Func.Insulation:
+                        case Melbetia.Core.Func.Structure:
                             materialFunctionAssignment = MaterialFunctionAssignment.Structure;
                             break;
 
-                        case Melbetia.Core.Func.Membrane:
+                        case Melbetia.Core.Func.Finish:
                             materialFunctionAssignment = MaterialFunctionAssignment.Finish1;
                             break;
                     }
@@ -139,7 +138,7 @@ namespace Melbetia.Revit.Fentedor
                     if (layerShell_Top == -1)
                         layerShell_Top = 0;
                     
-                    if(fentedorSystem.FentedorSystemType == FentedorSystemType.SufitPodwieszany)
+                    if(fentedorSystem.FentedorSystemType == FentedorSystemType.SuspendedCeiling)
                     {
                         int layerShell_temp = compoundStructureLayers.FindIndex(x => document.GetElement(x.MaterialId).Name == "PD");
                         if (layerShell_temp != -1)

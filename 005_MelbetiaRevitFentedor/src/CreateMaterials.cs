@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Melbetia.Revit.Fentedor
 {
     [Transaction(TransactionMode.Manual), Regeneration(RegenerationOption.Manual)]
-    internal class CreateMaterials : IExternalCommand
+    public class CreateMaterials : IExternalCommand
     {
         public Result Execute(ExternalCommandData externalCommandData, ref string message, ElementSet elements)
         {

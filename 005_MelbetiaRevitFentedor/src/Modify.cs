@@ -93,10 +93,10 @@ namespace Melbetia.Revit.Fentedor
                 // The four offsets are reset to 0 before orientation and regeneration. The real
                 // values are applied only at the end by SetOffsets, after the final type has been
                 // chosen.
-                SetOffset(familyInstance_New, MelbetiaParameterName.Offset_1, 0);
-                SetOffset(familyInstance_New, MelbetiaParameterName.Offset_2, 0);
-                SetOffset(familyInstance_New, MelbetiaParameterName.Offset_3, 0);
-                SetOffset(familyInstance_New, MelbetiaParameterName.Offset_4, 0);
+                Melbetia.Revit.Modify.SetOffset(familyInstance_New, MelbetiaParameterName.Offset_1, 0);
+                Melbetia.Revit.Modify.SetOffset(familyInstance_New, MelbetiaParameterName.Offset_2, 0);
+                Melbetia.Revit.Modify.SetOffset(familyInstance_New, MelbetiaParameterName.Offset_3, 0);
+                Melbetia.Revit.Modify.SetOffset(familyInstance_New, MelbetiaParameterName.Offset_4, 0);
 
                 result.Add(familyInstance_New);
 
@@ -722,12 +722,52 @@ namespace Melbetia.Revit.Fentedor
                     break;
                 }
 
-                // If no nested type matches, elementId_Wariant stays null and is still passed to
-                // Set.
-                parameter.Set(elementId_Wariant);
+                if (elementId_Wariant != null)
+                {
+                    parameter.Set(elementId_Wariant);
+                }
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Binds the manager's shared parameters to their categories in the document, so that
+        /// the types made from systems can take their values. Parameters already bound are kept.
+        /// </summary>
+        public static void UpdateElementBindings(this Document document, MelbetiaParameterManager melbetiaParameterManager)
+        {
+            if (document == null || melbetiaParameterManager == null)
+            {
+                return;
+            }
+
+            Autodesk.Revit.ApplicationServices.Application application = document.Application;
+
+            // The application's own shared parameter file is put back once the file is read.
+            string sharedParametersFilename = application.SharedParametersFilename;
+            application.SharedParametersFilename = melbetiaParameterManager.SharedParametersFilePath;
+            DefinitionFile definitionFile = application.OpenSharedParameterFile();
+            application.SharedParametersFilename = sharedParametersFilename;
+            if (definitionFile == null)
+            {
+                return;
+            }
+
+            foreach (ElementBindingData elementBindingData in melbetiaParameterManager.ElementBindingDatas)
+            {
+                Definition definition = definitionFile.Groups.Select(x => x.Definitions[elementBindingData.Name]).FirstOrDefault(x => x != null);
+                if (definition == null || document.ParameterBindings.Contains(definition))
+                {
+                    continue;
+                }
+
+                CategorySet categorySet = application.Create.NewCategorySet();
+                elementBindingData.BuiltInCategories.ForEach(x => categorySet.Insert(document.Settings.Categories[x]));
+
+                Binding binding = elementBindingData.Instance ? (Binding)application.Create.NewInstanceBinding(categorySet) : application.Create.NewTypeBinding(categorySet);
+                document.ParameterBindings.Insert(definition, binding, elementBindingData.BuiltInParameterGroup);
+            }
         }
 
     }

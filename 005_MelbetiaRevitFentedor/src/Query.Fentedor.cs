@@ -84,7 +84,7 @@ namespace Melbetia.Revit.Fentedor
 
 			if (references != null && references.Count() != 0)
 			{
-				familySymbolNameParameters.Add(string.Format("(LS={0})", height.Value));
+				familySymbolNameParameters.Add(string.Format("(LS={0})", 4 - references.Count()));
 			}
 
 			if (familySymbolNameParameters != null && familySymbolNameParameters.Count != 0)
@@ -655,7 +655,7 @@ namespace Melbetia.Revit.Fentedor
 			FentedorSystemType fentedorSystemType = fentedorSystem.FentedorSystemType;
 			switch (fentedorSystemType)
 			{
-				case FentedorSystemType.WoodConstructionCasing:
+				case FentedorSystemType.WoodCasing:
 
 					fentedorSystem.Offsets_WoodCasing(out offset_1, out offset_2, out offset_3, out offset_4);
 					break;
@@ -688,14 +688,14 @@ namespace Melbetia.Revit.Fentedor
 			FentedorSystemType fentedorSystemType = fentedorSystem.FentedorSystemType;
 			switch (fentedorSystemType)
 			{
-				case FentedorSystemType.WoodConstructionCasing:
+				case FentedorSystemType.WoodCasing:
 
 					offset_1 = 0;
 					offset_2 = 0;
 
 					// Spaces and letter case are ignored on both sides, so "KM CD60" and "km-cd60"
 					// match the same way.
-					if(protectionMountingMethod?.Replace(" ", string.Empty).Trim().ToLower() == WoodCasingProtectionMountingMethod.KM_CD60.Description().ToString().Replace(" ", string.Empty).Trim().ToLower())
+					if(protectionMountingMethod?.Replace(" ", string.Empty).Trim().ToLower() == SAM.Core.Query.Description(WoodCasingProtectionMountingMethod.NidaCD60).ToString().Replace(" ", string.Empty).Trim().ToLower())
 					{
 						offset_1 = 53.5;
 						offset_2 = 27.5;
@@ -721,14 +721,14 @@ namespace Melbetia.Revit.Fentedor
 
 					switch (steelCasingProtectionMountingMethod)
 					{
-						case SteelCasingProtectionMountingMethod.With:
+						case SteelCasingProtectionMountingMethod.KMCD60:
 
-							if(fentedorSteelSupportType == FentedorSteelSupportType.FH_030 || fentedorSteelSupportType == FentedorSteelSupportType.FH_045 || fentedorSteelSupportType == FentedorSteelSupportType.FH_060)
+							if(fentedorSteelSupportType == FentedorSteelSupportType.IPN || fentedorSteelSupportType == FentedorSteelSupportType.IPE || fentedorSteelSupportType == FentedorSteelSupportType.HEA || fentedorSteelSupportType == FentedorSteelSupportType.HEB || fentedorSteelSupportType == FentedorSteelSupportType.HEM)
 							{
 								offset_1 = 53.5;
 								offset_2 = 47.5;
 							}
-							else if(fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_030 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_045 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_060 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_090 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_120)
+							else if(fentedorSteelSupportType == FentedorSteelSupportType.Rectangle_Horizontal || fentedorSteelSupportType == FentedorSteelSupportType.Rectangle_Vertical || fentedorSteelSupportType == FentedorSteelSupportType.Square || fentedorSteelSupportType == FentedorSteelSupportType.Circle)
 							{
 								offset_1 = 27.5;
 								offset_2 = 27.5;
@@ -737,23 +737,23 @@ namespace Melbetia.Revit.Fentedor
 
 							break;
 
-						case SteelCasingProtectionMountingMethod.Without:
+						case SteelCasingProtectionMountingMethod.CBMF:
 
-							if (fentedorSteelSupportType == FentedorSteelSupportType.FH_030 || fentedorSteelSupportType == FentedorSteelSupportType.FH_045 || fentedorSteelSupportType == FentedorSteelSupportType.FH_060)
+							if (fentedorSteelSupportType == FentedorSteelSupportType.IPN || fentedorSteelSupportType == FentedorSteelSupportType.IPE || fentedorSteelSupportType == FentedorSteelSupportType.HEA || fentedorSteelSupportType == FentedorSteelSupportType.HEB || fentedorSteelSupportType == FentedorSteelSupportType.HEM)
 							{
 								offset_1 = 26.5;
 								offset_2 = 0;
 							}
-							else if (fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_030 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_045 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_060 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_090 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_120)
+							else if (fentedorSteelSupportType == FentedorSteelSupportType.Rectangle_Horizontal || fentedorSteelSupportType == FentedorSteelSupportType.Rectangle_Vertical || fentedorSteelSupportType == FentedorSteelSupportType.Square || fentedorSteelSupportType == FentedorSteelSupportType.Circle)
 							{
 								offset_1 = 0;
 								offset_2 = 26.5;
 							}
 							break;
 
-						case SteelCasingProtectionMountingMethod.C50_U50:
+						case SteelCasingProtectionMountingMethod.C50U50:
 
-							if (fentedorSteelSupportType == FentedorSteelSupportType.FH_U_CD_60)
+							if (fentedorSteelSupportType == FentedorSteelSupportType.IPN || fentedorSteelSupportType == FentedorSteelSupportType.IPE || fentedorSteelSupportType == FentedorSteelSupportType.HEA || fentedorSteelSupportType == FentedorSteelSupportType.HEB || fentedorSteelSupportType == FentedorSteelSupportType.HEM)
 							{
 								offset_1 = 45;
 								offset_2 = 45;
@@ -797,14 +797,14 @@ namespace Melbetia.Revit.Fentedor
 
 			switch (steelCasingProtectionMountingMethod)
 			{
-				case SteelCasingProtectionMountingMethod.With:
+				case SteelCasingProtectionMountingMethod.KMCD60:
 
-					if (fentedorSteelSupportType == FentedorSteelSupportType.FH_030 || fentedorSteelSupportType == FentedorSteelSupportType.FH_045 || fentedorSteelSupportType == FentedorSteelSupportType.FH_060)
+					if (fentedorSteelSupportType == FentedorSteelSupportType.IPN || fentedorSteelSupportType == FentedorSteelSupportType.IPE || fentedorSteelSupportType == FentedorSteelSupportType.HEA || fentedorSteelSupportType == FentedorSteelSupportType.HEB || fentedorSteelSupportType == FentedorSteelSupportType.HEM)
 					{
 						switch(fireSidesCount)
 						{
 							// The offsets go round the four sides in order 1 to 4. A side that is
-							// not exposed gets 0. For example, 3 sides on FH gives 53.5, 47.5, 0,
+							// not exposed gets 0. For example, 3 sides on an I-section gives 53.5, 47.5, 0,
 							// 47.5.
 							case 4:
 								offset_1 = 53.5;
@@ -827,7 +827,7 @@ namespace Melbetia.Revit.Fentedor
 						}
 
 					}
-					else if (fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_030 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_045 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_060 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_090 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_120)
+					else if (fentedorSteelSupportType == FentedorSteelSupportType.Rectangle_Horizontal || fentedorSteelSupportType == FentedorSteelSupportType.Rectangle_Vertical || fentedorSteelSupportType == FentedorSteelSupportType.Square || fentedorSteelSupportType == FentedorSteelSupportType.Circle)
 					{
 						switch (fireSidesCount)
 						{
@@ -855,9 +855,9 @@ namespace Melbetia.Revit.Fentedor
 
 					break;
 
-				case SteelCasingProtectionMountingMethod.Without:
+				case SteelCasingProtectionMountingMethod.CBMF:
 
-					if (fentedorSteelSupportType == FentedorSteelSupportType.FH_030 || fentedorSteelSupportType == FentedorSteelSupportType.FH_045 || fentedorSteelSupportType == FentedorSteelSupportType.FH_060)
+					if (fentedorSteelSupportType == FentedorSteelSupportType.IPN || fentedorSteelSupportType == FentedorSteelSupportType.IPE || fentedorSteelSupportType == FentedorSteelSupportType.HEA || fentedorSteelSupportType == FentedorSteelSupportType.HEB || fentedorSteelSupportType == FentedorSteelSupportType.HEM)
 					{
 						switch (fireSidesCount)
 						{
@@ -882,7 +882,7 @@ namespace Melbetia.Revit.Fentedor
 						}
 
 					}
-					else if (fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_030 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_045 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_060 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_090 || fentedorSteelSupportType == FentedorSteelSupportType.HP_MF_120)
+					else if (fentedorSteelSupportType == FentedorSteelSupportType.Rectangle_Horizontal || fentedorSteelSupportType == FentedorSteelSupportType.Rectangle_Vertical || fentedorSteelSupportType == FentedorSteelSupportType.Square || fentedorSteelSupportType == FentedorSteelSupportType.Circle)
 					{
 						switch (fireSidesCount)
 						{
@@ -908,11 +908,11 @@ namespace Melbetia.Revit.Fentedor
 					}
 					break;
 
-				// C50_U50 gives offsets only with the FH_U_CD_60 support, and then the same 45 on
+				// C50U50 gives offsets only with an I-section support, and then the same 45 on
 				// every side.
-				case SteelCasingProtectionMountingMethod.C50_U50:
+				case SteelCasingProtectionMountingMethod.C50U50:
 
-					if (fentedorSteelSupportType == FentedorSteelSupportType.FH_U_CD_60)
+					if (fentedorSteelSupportType == FentedorSteelSupportType.IPN || fentedorSteelSupportType == FentedorSteelSupportType.IPE || fentedorSteelSupportType == FentedorSteelSupportType.HEA || fentedorSteelSupportType == FentedorSteelSupportType.HEB || fentedorSteelSupportType == FentedorSteelSupportType.HEM)
 					{
 						offset_1 = 45;
 						offset_2 = 45;
@@ -935,7 +935,7 @@ namespace Melbetia.Revit.Fentedor
 				return;
 			}
 
-			// Wood casing defaults to no offset. Only KM_CD60 moves the boards out.
+			// Wood casing defaults to no offset. Only NidaCD60 moves the boards out.
 			offset_1 = 0;
 			offset_2 = 0;
 			offset_3 = 0;
@@ -943,7 +943,7 @@ namespace Melbetia.Revit.Fentedor
 
 			// Unlike the two-value overload, this compares exactly, so case and spaces must match
 			// the description.
-			if(fentedorSystem.TryGetParameterValue(FentedorSpecification.ParameterName.ProtectionMountingMethod, out string protectionMountingMethod, true) && protectionMountingMethod == WoodCasingProtectionMountingMethod.KM_CD60.Description().ToString())
+			if(fentedorSystem.TryGetParameterValue(FentedorSpecification.ParameterName.ProtectionMountingMethod, out string protectionMountingMethod, true) && protectionMountingMethod == SAM.Core.Query.Description(WoodCasingProtectionMountingMethod.NidaCD60).ToString())
 			{
 				offset_1 = 53.5;
 				offset_2 = 27.5;
@@ -1008,7 +1008,7 @@ namespace Melbetia.Revit.Fentedor
 					break;
 			}
 
-			if (fentedorSystemType == FentedorSystemType.WoodConstructionCasing)
+			if (fentedorSystemType == FentedorSystemType.WoodCasing)
 			{
 				result += "_Wood";
 			}
@@ -1237,20 +1237,20 @@ namespace Melbetia.Revit.Fentedor
 			ElementId elementId_Category = familyInstance?.Category?.Id;
 			if (elementId_Category == null)
 			{
-				return FentedorWoodCasingType.Undefined;
+				return Melbetia.Core.Fentedor.FentedorWoodCasingType.Undefined;
 			}
 
 			if (elementId_Category.IntegerValue == -2001320)
 			{
-				return FentedorWoodCasingType.Beam;
+				return Melbetia.Core.Fentedor.FentedorWoodCasingType.Frame;
 			}
 
 			if (elementId_Category.IntegerValue == -2001330)
 			{
-				return FentedorWoodCasingType.Column;
+				return Melbetia.Core.Fentedor.FentedorWoodCasingType.Column;
 			}
 
-			return FentedorWoodCasingType.Undefined;
+			return Melbetia.Core.Fentedor.FentedorWoodCasingType.Undefined;
 		}
 	}
 }

@@ -59,5 +59,8 @@ namespace Melbetia.Core.Fentedor
 
         [Description("Podłogi")]
         Floor,
+
+        [Description("Profile metalowe")]
+        ProfiliMetalici,
     }
 }

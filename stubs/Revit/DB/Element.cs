@@ -423,7 +423,7 @@ namespace Autodesk.Revit.DB
 
             public Expression(string text, Func<string, double> value)
             {
-                this.text = text.Replace(" ", string.Empty);
+                this.text = System.Text.RegularExpressions.Regex.Replace(text, @" (?![^\[]*\])", string.Empty);
                 this.value = value;
             }
 

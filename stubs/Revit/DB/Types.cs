@@ -230,6 +230,11 @@ namespace Autodesk.Revit.DB
 
         internal bool IsUsed() => Document.Elements.OfType<FamilyInstance>().Any(x => x.Symbol?.Family == this);
 
+        /// <summary>
+        /// The profile is its instances' (a family itself has no geometry in a project).
+        /// </summary>
+        internal override JArray Profile => null;
+
         internal IEnumerable<JObject> Definitions => (Json["Definitions"] as JArray)?.OfType<JObject>() ?? Enumerable.Empty<JObject>();
 
         internal JObject Definition(string name, BuiltInParameter builtInParameter, bool instance)
@@ -316,7 +321,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         public MEPModel MEPModel => Symbol?.Family?.Json["Connectors"] is JArray ? new MEPModel(this) : null;
 
-        internal override JArray Profile => base.Profile ?? Symbol?.Family?.Profile;
+        internal override JArray Profile => base.Profile ?? Symbol?.Family?.Json["Profile"] as JArray;
 
         internal override XYZ LocationPointValue
         {

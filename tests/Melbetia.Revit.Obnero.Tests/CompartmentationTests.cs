@@ -1,14 +1,11 @@
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Melbetia.Core.Obnero;
-using Melbetia.Windows;
 using Melbetia.Windows.Obnero;
-using System;
+using Melbetia.Windows;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
+using System;
 using Xunit;
 
 namespace Melbetia.Revit.Obnero.Tests
@@ -18,27 +15,10 @@ namespace Melbetia.Revit.Obnero.Tests
     /// the chosen systems' types come from the library file, casings go round the picked column, open to the picked
     /// wall face, and equipment window types are copied under their fire rating.
     /// </summary>
-    public class CompartmentationTests
+    public class CompartmentationTests : ExternalEventHandlerTests
     {
-        private readonly ObneroRevitManager obneroRevitManager = new ObneroRevitManager("English");
-        private readonly UIApplication uIApplication = new UIApplication(new Application());
-        private readonly ExternalEventHandler externalEventHandler;
-
-        public CompartmentationTests()
+        public CompartmentationTests() : base("Structure.json")
         {
-            uIApplication.OpenAndActivateDocument(Path.Combine(Path.GetDirectoryName(typeof(CompartmentationTests).Assembly.Location), "Models", "Structure.json"));
-            externalEventHandler = new ExternalEventHandler(obneroRevitManager, new System.Windows.Forms.Form());
-        }
-
-        private Document Document => uIApplication.ActiveUIDocument.Document;
-
-        private ObneroSystemManager ObneroSystemManager => obneroRevitManager.ObneroSystemManager;
-
-        private T Run<T>(T userAction) where T : UserAction
-        {
-            externalEventHandler.UserInterfaceAction = userAction;
-            externalEventHandler.Execute(uIApplication);
-            return userAction;
         }
 
         [Fact]

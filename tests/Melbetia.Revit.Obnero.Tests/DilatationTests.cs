@@ -1,14 +1,11 @@
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Melbetia.Core.Obnero;
-using Melbetia.Windows;
 using Melbetia.Windows.Obnero;
-using System;
+using Melbetia.Windows;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
+using System;
 using Xunit;
 
 namespace Melbetia.Revit.Obnero.Tests
@@ -18,23 +15,10 @@ namespace Melbetia.Revit.Obnero.Tests
     /// 6 in line with a 30 mm gap, and floors 7 and 8 side by side with a 30 mm gap, 20 mm above
     /// wall 5. Picks take the elements whose ids the test names.
     /// </summary>
-    public class DilatationTests
+    public class DilatationTests : ExternalEventHandlerTests
     {
-        private readonly ObneroRevitManager obneroRevitManager = new ObneroRevitManager("English");
-        private readonly UIApplication uIApplication = new UIApplication(new Application());
-        private readonly ExternalEventHandler externalEventHandler;
-
-        public DilatationTests()
+        public DilatationTests() : base("Dilatation.json")
         {
-            uIApplication.OpenAndActivateDocument(Path.Combine(Path.GetDirectoryName(typeof(DilatationTests).Assembly.Location), "Models", "Dilatation.json"));
-            externalEventHandler = new ExternalEventHandler(obneroRevitManager, new System.Windows.Forms.Form());
-        }
-
-        private T Run<T>(T userAction) where T : UserAction
-        {
-            externalEventHandler.UserInterfaceAction = userAction;
-            externalEventHandler.Execute(uIApplication);
-            return userAction;
         }
 
         private SelectObneroDilatationInstanceAction Select(params long[] ids)
@@ -56,11 +40,11 @@ namespace Melbetia.Revit.Obnero.Tests
             SelectObneroDilatationInstanceAction selectObneroDilatationInstanceAction = Select(id_1, id_2);
             Assert.Equal(thickness, Math.Round(selectObneroDilatationInstanceAction.ObneroDilatationInstance.Thickness * 1000));
 
-            ObneroDilatationSystem obneroDilatationSystem = obneroRevitManager.ObneroSystemManager.ObneroDilatationManager.ObneroDilatationSystems.Find(x => x.FamilyName == familyName);
+            ObneroDilatationSystem obneroDilatationSystem = ObneroSystemManager.ObneroDilatationManager.ObneroDilatationSystems.Find(x => x.FamilyName == familyName);
             Assert.Equal(obneroDilatationSystem.ObneroDilatationType, selectObneroDilatationInstanceAction.ObneroDilatationInstance.ObneroDilatationType);
             Assert.Equal(UserActionResult.Succedded, Run(new InsertObneroDilatationSystemAction(obneroDilatationSystem, selectObneroDilatationInstanceAction.ObneroDilatationInstance)).UserActionResult);
 
-            FamilyInstance familyInstance = Assert.Single(new FilteredElementCollector(uIApplication.ActiveUIDocument.Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>());
+            FamilyInstance familyInstance = Assert.Single(new FilteredElementCollector(Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>());
             Assert.Equal(familyName, familyInstance.Symbol.Family.Name);
             Assert.Equal(thickness, Math.Round(UnitUtils.ConvertFromInternalUnits(familyInstance.LookupParameter(ParameterName.DilatationThickness).AsDouble(), UnitTypeId.Millimeters)));
 

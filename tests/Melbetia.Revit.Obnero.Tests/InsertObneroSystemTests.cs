@@ -1,14 +1,13 @@
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using Autodesk.Revit.UI;
 using Melbetia.Core.Obnero;
-using Melbetia.Windows;
 using Melbetia.Windows.Obnero;
-using System;
+using Melbetia.Windows;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
+using System;
 using Xunit;
 
 namespace Melbetia.Revit.Obnero.Tests
@@ -18,24 +17,10 @@ namespace Melbetia.Revit.Obnero.Tests
     /// stand-in model: two pipes crossing a concrete wall of a linked model. Picks take every
     /// candidate the selection filter offers.
     /// </summary>
-    public class InsertObneroSystemTests
+    public class InsertObneroSystemTests : ExternalEventHandlerTests
     {
-        private readonly ObneroRevitManager obneroRevitManager = new ObneroRevitManager("English");
-        private readonly UIApplication uIApplication = new UIApplication(new Application());
-        private readonly ExternalEventHandler externalEventHandler;
-
-        public InsertObneroSystemTests()
+        public InsertObneroSystemTests() : base("Installations.json")
         {
-            uIApplication.OpenAndActivateDocument(Path.Combine(Path.GetDirectoryName(typeof(InsertObneroSystemTests).Assembly.Location), "Models", "Installations.json"));
-            externalEventHandler = new ExternalEventHandler(obneroRevitManager, new System.Windows.Forms.Form());
-            Selection.Picker = (prompt, references, multiple) => references;
-        }
-
-        private T Run<T>(T userAction) where T : UserAction
-        {
-            externalEventHandler.UserInterfaceAction = userAction;
-            externalEventHandler.Execute(uIApplication);
-            return userAction;
         }
 
         private List<ObneroFireStoppingSystemInstance> FireStoppingSystemInstances(bool multiple)
@@ -43,7 +28,7 @@ namespace Melbetia.Revit.Obnero.Tests
             SelectCompartmentAction selectCompartmentAction = Run(new SelectCompartmentAction(false, false, true));
             SelectInstallationAction selectInstallationAction = Run(new SelectInstallationAction());
 
-            return Run(new CreateObneroFireStoppingSystemInstancesAction(obneroRevitManager.ObneroSystemManager, multiple, selectCompartmentAction.ObneroCompartments, selectInstallationAction.ObneroInstallations)).ObneroFireStoppingSystemInstances;
+            return Run(new CreateObneroFireStoppingSystemInstancesAction(ObneroSystemManager, multiple, selectCompartmentAction.ObneroCompartments, selectInstallationAction.ObneroInstallations)).ObneroFireStoppingSystemInstances;
         }
 
         private List<FamilyInstance> Insert(List<ObneroFireStoppingSystemInstance> obneroFireStoppingSystemInstances)
@@ -57,7 +42,7 @@ namespace Melbetia.Revit.Obnero.Tests
 
             Assert.Equal(UserActionResult.Succedded, Run(insertObneroFireStoppingSystemInstancesAction).UserActionResult);
 
-            return new FilteredElementCollector(uIApplication.ActiveUIDocument.Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
+            return new FilteredElementCollector(Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
         }
 
         private static double Millimetres(FamilyInstance familyInstance, string name)

@@ -1,9 +1,7 @@
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Melbetia.Core.Obnero;
-using Melbetia.Windows;
 using Melbetia.Windows.Obnero;
+using Melbetia.Windows;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -14,28 +12,15 @@ namespace Melbetia.Revit.Obnero.Tests
     /// Runs the smoke extraction and ventilation load action through the ExternalEventHandler on
     /// an empty stand-in project, as the screen's tiles and product button send it.
     /// </summary>
-    public class SmokeExtractionAndVentilationTests
+    public class SmokeExtractionAndVentilationTests : ExternalEventHandlerTests
     {
-        private readonly ObneroRevitManager obneroRevitManager = new ObneroRevitManager("English");
-        private readonly UIApplication uIApplication = new UIApplication(new Application());
-        private readonly ExternalEventHandler externalEventHandler;
-
-        public SmokeExtractionAndVentilationTests()
+        public SmokeExtractionAndVentilationTests() : base(null)
         {
-            uIApplication.ActiveUIDocument = new UIDocument(uIApplication.Application.NewProjectDocument(UnitSystem.Metric));
-            externalEventHandler = new ExternalEventHandler(obneroRevitManager, new System.Windows.Forms.Form());
-        }
-
-        private LoadAction Run(LoadAction loadAction)
-        {
-            externalEventHandler.UserInterfaceAction = loadAction;
-            externalEventHandler.Execute(uIApplication);
-            return loadAction;
         }
 
         private List<string> TypeNames()
         {
-            return new FilteredElementCollector(uIApplication.ActiveUIDocument.Document).WhereElementIsElementType().Cast<ElementType>().Select(x => x.FamilyName + ": " + x.Name).ToList();
+            return new FilteredElementCollector(Document).WhereElementIsElementType().Cast<ElementType>().Select(x => x.FamilyName + ": " + x.Name).ToList();
         }
 
         public static IEnumerable<object[]> LoadActions()

@@ -1,14 +1,11 @@
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Melbetia.Core.Obnero;
-using Melbetia.Windows;
 using Melbetia.Windows.Obnero;
-using System;
+using Melbetia.Windows;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
+using System;
 using Xunit;
 
 namespace Melbetia.Revit.Obnero.Tests
@@ -18,39 +15,25 @@ namespace Melbetia.Revit.Obnero.Tests
     /// stand-in model of two straight 3 m smoke-extraction ducts; picks take the first duct, its
     /// top face, or every fitting.
     /// </summary>
-    public class SplitDuctsTests
+    public class SplitDuctsTests : ExternalEventHandlerTests
     {
-        private readonly ObneroRevitManager obneroRevitManager = new ObneroRevitManager("English");
-        private readonly UIApplication uIApplication = new UIApplication(new Application());
-        private readonly ExternalEventHandler externalEventHandler;
-
-        public SplitDuctsTests()
+        public SplitDuctsTests() : base("Ducts.json")
         {
-            uIApplication.OpenAndActivateDocument(Path.Combine(Path.GetDirectoryName(typeof(SplitDuctsTests).Assembly.Location), "Models", "Ducts.json"));
-            externalEventHandler = new ExternalEventHandler(obneroRevitManager, new System.Windows.Forms.Form());
             Selection.Picker = (prompt, references, multiple) => references.Take(1).ToList();
         }
 
-        private ObneroDuctManager ObneroDuctManager => obneroRevitManager.ObneroSystemManager.ObneroDuctManager;
-
-        private T Run<T>(T userAction) where T : UserAction
-        {
-            externalEventHandler.UserInterfaceAction = userAction;
-            externalEventHandler.Execute(uIApplication);
-            return userAction;
-        }
+        private ObneroDuctManager ObneroDuctManager => ObneroSystemManager.ObneroDuctManager;
 
         private List<FamilyInstance> Split()
         {
-            Document document = uIApplication.ActiveUIDocument.Document;
             List<ObneroDuctInstance> obneroDuctInstances = Run(new SelectDuctsAction(ObneroDuctManager)).ObneroDuctInstances;
 
             // The duct's top face.
-            Selection.Picker = (prompt, references, multiple) => references.Where(x => ((PlanarFace)document.GetElement(x).GetGeometryObjectFromReference(x)).FaceNormal.Z > 0.5).ToList();
+            Selection.Picker = (prompt, references, multiple) => references.Where(x => ((PlanarFace)Document.GetElement(x).GetGeometryObjectFromReference(x)).FaceNormal.Z > 0.5).ToList();
             obneroDuctInstances = Run(new SelectDuctSurfaceAction(ObneroDuctManager, obneroDuctInstances)).ObneroDuctInstances;
             Assert.Equal(UserActionResult.Succedded, Run(new SplitDuctsAction(ObneroDuctManager, obneroDuctInstances, 1.2, true)).UserActionResult);
 
-            return new FilteredElementCollector(document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
+            return new FilteredElementCollector(Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
         }
 
         private static int Integer(FamilyInstance familyInstance, string name)
@@ -62,9 +45,8 @@ namespace Melbetia.Revit.Obnero.Tests
         public void SplitDucts_OneDuct_ReplacesItWithConnectedSegments()
         {
             List<FamilyInstance> familyInstances = Split();
-            Document document = uIApplication.ActiveUIDocument.Document;
 
-            Assert.Null(document.GetElement(new ElementId(3)));
+            Assert.Null(Document.GetElement(new ElementId(3)));
             Assert.Equal(3, familyInstances.Count);
             Assert.All(familyInstances, x => Assert.Equal("Obnero_PROMADUCT®500 Kanał prosty oddymianie_czterościenny_poziomy", x.Symbol.Family.Name));
             Assert.Equal(new double[] { 1200, 1200, 600 }, familyInstances.ConvertAll(x => Math.Round(UnitUtils.ConvertFromInternalUnits(x.LookupParameter(ParameterName.DuctLength).AsDouble(), UnitTypeId.Millimeters))));
@@ -95,7 +77,7 @@ namespace Melbetia.Revit.Obnero.Tests
             Assert.Equal(3, obneroSuspensionInstances.Count);
             Assert.Equal(UserActionResult.Succedded, Run(new ChangeSuspensionAction(ObneroDuctManager, obneroSuspensionInstances, true, true, true)).UserActionResult);
 
-            List<FamilyInstance> familyInstances = new FilteredElementCollector(uIApplication.ActiveUIDocument.Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
+            List<FamilyInstance> familyInstances = new FilteredElementCollector(Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
             Assert.All(familyInstances, x => Assert.Equal(1, Integer(x, ParameterName.DuctStartSuspension)));
             Assert.All(familyInstances, x => Assert.Equal(1, Integer(x, ParameterName.DuctEndSuspension)));
         }

@@ -1,14 +1,11 @@
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Melbetia.Core.Obnero;
-using Melbetia.Windows;
 using Melbetia.Windows.Obnero;
-using System;
+using Melbetia.Windows;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
+using System;
 using Xunit;
 
 namespace Melbetia.Revit.Obnero.Tests
@@ -18,27 +15,10 @@ namespace Melbetia.Revit.Obnero.Tests
     /// column HEA200 and a steel beam IPE300 under the floor: the picked member's section factor chooses the system,
     /// a board system puts a casing round it and a paint system writes its parameters onto it.
     /// </summary>
-    public class StructuralProtectionTests
+    public class StructuralProtectionTests : ExternalEventHandlerTests
     {
-        private readonly ObneroRevitManager obneroRevitManager = new ObneroRevitManager("English");
-        private readonly UIApplication uIApplication = new UIApplication(new Application());
-        private readonly ExternalEventHandler externalEventHandler;
-
-        public StructuralProtectionTests()
+        public StructuralProtectionTests() : base("Structure.json")
         {
-            uIApplication.OpenAndActivateDocument(Path.Combine(Path.GetDirectoryName(typeof(StructuralProtectionTests).Assembly.Location), "Models", "Structure.json"));
-            externalEventHandler = new ExternalEventHandler(obneroRevitManager, new System.Windows.Forms.Form());
-        }
-
-        private Document Document => uIApplication.ActiveUIDocument.Document;
-
-        private ObneroSystemManager ObneroSystemManager => obneroRevitManager.ObneroSystemManager;
-
-        private T Run<T>(T userAction) where T : UserAction
-        {
-            externalEventHandler.UserInterfaceAction = userAction;
-            externalEventHandler.Execute(uIApplication);
-            return userAction;
         }
 
         /// <summary>

@@ -23,8 +23,9 @@ namespace Melbetia.Core
         }
         
         /// <summary>
-        /// Appends to one file per local day in a Log folder next to the assembly, for example
-        /// 2024-05-01.log. Any exception is swallowed and reported as false.
+        /// Appends to one file per local day in the Log folder next to the assembly (made in its
+        /// parent folder when neither has one), for example 2024-05-01.log. Any exception is
+        /// swallowed and reported as false.
         /// </summary>
         public static bool Log(string format, params object[] values)
         {

@@ -1571,7 +1571,7 @@ namespace Melbetia.Revit.Obnero
 
             if (familyNames == null || familyNames.Count == 0)
             {
-                loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 22, "Wybrane rodziny istnieją już w projekcie");
+                loadAction.Message = Melbetia.Translator.Query.TranslateMessage(Translator, 26, "Wybrane rodziny istnieją już w projekcie");
                 loadAction.UserActionResult = UserActionResult.Cancelled;
                 return;
             }

@@ -1022,9 +1022,9 @@ namespace Melbetia.Revit.Fentedor
 		}
 
 		/// <summary>
-		/// Collects system-family types and structural column types that carry a system name. Every
-		/// instance of those types is then converted. Columns are kept without a system-type value,
-		/// while every other type must carry one that parses.
+		/// Collects system-family types and structural column and framing (casing) types that carry
+		/// a system name. Every instance of those types is then converted. Columns are kept without
+		/// a system-type value, while every other type must carry one that parses.
 		/// </summary>
 		public static List<Melbetia.Core.Fentedor.FentedorSystemInstance> FentedorSystemInstances(this Autodesk.Revit.DB.Document document, Melbetia.Translator.Translator translator)
 		{
@@ -1035,7 +1035,7 @@ namespace Melbetia.Revit.Fentedor
 
 			List<ElementType> elementTypes = new FilteredElementCollector(document).OfClass(typeof(HostObjAttributes)).WhereElementIsElementType().Cast<ElementType>().ToList();
 
-			List<ElementType> elementTypes_Temp = new FilteredElementCollector(document).OfCategory(BuiltInCategory.OST_StructuralColumns).WhereElementIsElementType().Cast<ElementType>().ToList();
+			List<ElementType> elementTypes_Temp = new FilteredElementCollector(document).WherePasses(new LogicalOrFilter(new ElementCategoryFilter(BuiltInCategory.OST_StructuralColumns), new ElementCategoryFilter(BuiltInCategory.OST_StructuralFraming))).WhereElementIsElementType().Cast<ElementType>().ToList();
 			if(elementTypes_Temp != null)
 			{
 				if(elementTypes == null)

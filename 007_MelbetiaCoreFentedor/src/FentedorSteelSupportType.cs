@@ -221,7 +221,7 @@ namespace Melbetia.Core.Fentedor
         [Description("Dwuteownik normalny IPN")]
         IPN,
 
-        [Description("Dwuteownik równelogłościenny IPE")]
+        [Description("Dwuteownik równoległościenny IPE")]
         IPE,
 
         [Description("Dwuteownik szerokostopowy HEA")]

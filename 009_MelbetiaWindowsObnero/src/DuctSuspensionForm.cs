@@ -45,9 +45,9 @@ namespace Melbetia.Windows.Obnero
                 return;
             }
             
-            // Off.Active is therefore the turn-on flag. The instance list is passed as it stands,
-            // which may be null, even when the all-elements option is checked.
-            ChangeSuspensionAction changeSuspensionAction = new ChangeSuspensionAction(obneroSystemManager?.ObneroDuctManager, obneroSuspensionInstances, ObneroButtonControl_Off.Active, CheckBox_StraightElements.Checked, CheckBox_FittingElements.Checked);
+            // Off.Active is therefore the turn-on flag. With the all-elements option checked no
+            // instance list is passed, so every fitting in the model is changed.
+            ChangeSuspensionAction changeSuspensionAction = new ChangeSuspensionAction(obneroSystemManager?.ObneroDuctManager, RadioButton_SelectAll.Checked ? null : obneroSuspensionInstances, ObneroButtonControl_Off.Active, CheckBox_StraightElements.Checked, CheckBox_FittingElements.Checked);
             if(changeSuspensionAction == null)
             {
                 return;

@@ -468,7 +468,7 @@ namespace Melbetia.Windows.Obnero
                 // thickness. Rows with no usable type are skipped above and keep their current
                 // list.
                 List<int> FireResistances = Melbetia.Core.Obnero.Query.FireResistances(obneroSystemCompartmentationType, obneroCompartment.Thickness);
-                FireResistances.Sort();
+                FireResistances?.Sort();
                 if (FireResistances == null || FireResistances.Count == 0)
                     continue;
 
@@ -660,7 +660,7 @@ namespace Melbetia.Windows.Obnero
 
                 DataGridView_Compartments.Rows[i].Cells[4].Value = obneroCompartment.Thickness;
                 List<int> FireResistances = Melbetia.Core.Obnero.Query.FireResistances(obneroCompartment);
-                FireResistances.Sort();
+                FireResistances?.Sort();
                 if (FireResistances != null && FireResistances.Count != 0)
                 {
                     dataGridViewComboBoxCell = DataGridView_Compartments.Rows[i].Cells[5] as DataGridViewComboBoxCell;

@@ -70,7 +70,7 @@ namespace Melbetia.MaterialsQuantities.Tests
         [Fact]
         public void FentedorMaterialsQuantitiesSavesTheSystemAreasAndTheirMaterials()
         {
-            Assert.Equal(new[] { "Kategoria|Nazwa|Ilość|Jednostka", "System|SD-01 Ściana 100/600|30|m2", "Materiał|Płyta GKF 12.5|60|m2", "Materiał|Profil CW50|60|mb", "Materiał|Wkręty|900|szt" }, Run(new FentedorMaterialsQuantities(), "Model.rvt"));
+            Assert.Equal(new[] { "Kategoria|Nazwa|Ilość|Jednostka", "System|OD-01 Belka 30|3|m2", "System|SD-01 Ściana 100/600|30|m2", "Materiał|Płyta GKF 12.5|60|m2", "Materiał|Profil CW50|60|mb", "Materiał|Wkręty|900|szt" }, Run(new FentedorMaterialsQuantities(), "Model.rvt"));
         }
 
         [Fact]

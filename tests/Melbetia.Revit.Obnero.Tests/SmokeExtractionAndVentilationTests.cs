@@ -46,7 +46,9 @@ namespace Melbetia.Revit.Obnero.Tests
             Run(new LoadAction(ObneroSmokeExtractionAndVentilationCategory.Ventilation, ObneroSmokeExtractionAndVentilationProduct.Promaduct500, ObneroDuctType.Type_I, ObneroSmokeExtractionAndVentilationType.Type2, ObneroOrientation.Horizontal, null));
             int count = TypeNames().Count;
 
-            Assert.Equal(UserActionResult.Cancelled, Run(new LoadAction(ObneroSmokeExtractionAndVentilationCategory.Ventilation, ObneroSmokeExtractionAndVentilationProduct.Promaduct500, ObneroDuctType.Type_II, ObneroSmokeExtractionAndVentilationType.Type2, ObneroOrientation.Vertical, null)).UserActionResult);
+            LoadAction loadAction = Run(new LoadAction(ObneroSmokeExtractionAndVentilationCategory.Ventilation, ObneroSmokeExtractionAndVentilationProduct.Promaduct500, ObneroDuctType.Type_II, ObneroSmokeExtractionAndVentilationType.Type2, ObneroOrientation.Vertical, null));
+            Assert.Equal(UserActionResult.Cancelled, loadAction.UserActionResult);
+            Assert.Equal("Wybrane rodziny istnieją już w projekcie", loadAction.Message);
             Assert.Equal(count, TypeNames().Count);
         }
     }

@@ -34,6 +34,7 @@ namespace Melbetia.Windows.Obnero.Tests
                 Assert.True(thread.Join(10000));
                 Assert.Contains("Subject: Fire stopping question", received);
                 Assert.Contains(ContactForm.Email_To, received);
+                Assert.Contains("text/plain", received);
             }
             finally
             {

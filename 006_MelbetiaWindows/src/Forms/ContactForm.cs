@@ -67,7 +67,7 @@ namespace Melbetia.Windows.Forms
             message.To.Add(Email_To);
             message.Subject = Subject;
             message.Body = this_body;
-            message.IsBodyHtml = true;
+            message.IsBodyHtml = false;
 
             try
             {

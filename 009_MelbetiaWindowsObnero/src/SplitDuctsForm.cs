@@ -96,7 +96,7 @@ namespace Melbetia.Windows.Obnero
         private double GetLength()
         {
             double result;
-            bool success = SAM.Core.Query.TryConvert(TextBox_Length.Text, out result);
+            bool success = TextBox_Length.Text.TryConvert(out result);
             if (!success)
             {
                 return double.NaN;

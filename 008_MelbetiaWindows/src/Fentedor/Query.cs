@@ -273,7 +273,7 @@ namespace Melbetia.Windows.Fentedor
             for (int i = 0; i < result.Count; i++)
             {
                 if (Melbetia.Core.Fentedor.Query.Type(result[i].Item1) == typeof(double))
-                    if (result[i].Item2 == null || (SAM.Core.Query.TryConvert(result[i].Item2, out double value) && value == 0))
+                    if (result[i].Item2 == null || (result[i].Item2.TryConvert(out double value) && value == 0))
                         result[i] = new Tuple<string, object>(result[i].Item1, "-");
             }
             return result;

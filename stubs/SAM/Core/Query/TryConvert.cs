@@ -10,7 +10,7 @@ namespace SAM.Core
         /// Converts a value to T: texts to numbers (a decimal comma or point), booleans and enums;
         /// false for null, a blank text or a text that does not read as T.
         /// </summary>
-        public static bool TryConvert<T>(object @object, out T result)
+        public static bool TryConvert<T>(this object @object, out T result)
         {
             result = default;
             if (@object == null)
